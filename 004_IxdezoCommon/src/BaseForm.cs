@@ -32,7 +32,7 @@ namespace Ixdezo.Common
         /// </summary>
         private BaseForm() { }
 
-        public BaseForm(IniTree colMain, IniTree colSec, string helpTopicId = null)
+        public BaseForm(IniTree colMain, IniTree colSec = null, string helpTopicId = null)
         {
             _colMain = colMain;
             _colSec = colSec;
@@ -263,6 +263,9 @@ namespace Ixdezo.Common
                             DataSourceUpdateMode = binding.Value.DataSourceUpdateMode
                         };
                         binding.Key.DataBindings.Add(binding2);
+                        // Mono raises no TextChanged when the selection changes, so the choice is
+                        // written from here.
+                        comboBox.SelectedIndexChanged += (s, e) => binding.Value.WriteValue();
                     }
                 }
 
@@ -296,6 +299,10 @@ namespace Ixdezo.Common
                 else
                 {
                     binding = new Binding("Text", colSec, bindingField);
+                    // Mono writes the text it shows back to the store; that text stands for the
+                    // stored value, which is then kept as it was (so "7.0%" stays 0.07).
+                    object stored = null, shown = null;
+                    binding.Format += (s, e) => stored = e.Value;
                     string inputType = Util.GetInputType(ctrl);
                     if (!string.IsNullOrEmpty(inputType))
                     {
@@ -450,6 +457,8 @@ namespace Ixdezo.Common
                                 break;
                         }
                     }
+                    binding.Format += (s, e) => shown = e.Value;
+                    binding.Parse += (s, e) => { if (Equals(e.Value, shown)) e.Value = stored; };
                 }
 
                 // Every keystroke is written to the store, which is why the focus handlers suspend
@@ -604,7 +613,7 @@ namespace Ixdezo.Common
             // TabIndex. A label at 3 names a text box at 4.
             if (ctrl.AccessibilityObject?.Name == null && ctrl.TabStop)
             {
-                var lblControl = ctrl.Parent?.Controls.Cast<Control>().Where(c => c is Label && c.TabIndex < ctrl.TabIndex).MaxBy(c => c.TabIndex);
+                var lblControl = ctrl.Parent?.Controls.Cast<Control>().Where(c => c is Label && c.TabIndex < ctrl.TabIndex).OrderByDescending(c => c.TabIndex).FirstOrDefault();
                 if (lblControl != null) ctrl.AccessibleName = lblControl.Text;
             }
             var accessibilityNameModifier = Util.GetAccessibilityNameModifier(ctrl);

@@ -122,7 +122,7 @@ namespace Ixdezo.Common
                 {
                     Control control = Controls.Cast<Control>()
                         .Where(c => c.TabIndex > _view.TabIndex)
-                        .MinBy(c => c.TabIndex);
+                        .OrderBy(c => c.TabIndex).FirstOrDefault();
                     control.Select();
                 }
             }
@@ -204,7 +204,7 @@ namespace Ixdezo.Common
                     if (left.Length > 0)
                     {
                         // Removes the trailing newline after the last label part.
-                        left = left[..^Environment.NewLine.Length];
+                        left = left.Substring(0, left.Length - Environment.NewLine.Length);
                     }
 
                     string top = string.Empty;
@@ -217,7 +217,7 @@ namespace Ixdezo.Common
                     }
                     if (top.Length > 0)
                     {
-                        top = top[..^Environment.NewLine.Length];
+                        top = top.Substring(0, top.Length - Environment.NewLine.Length);
                     }
 
                     string lineRef = null;

@@ -185,12 +185,12 @@ namespace Ixdezo.Common
         private void Runs_Copy(string fromRun, string toRun)
         {
             // Cloned so the copy does not share nodes with the source run.
-            AddRun(toRun, _colMain[Constants.RUNS_SEC][fromRun].Clone());
+            AddRun(toRun, _colMain[Constants.RUNS_SEC][(Section)fromRun].Clone());
         }
 
         private void Runs_Rename(string fromRun, string toRun)
         {
-            IniTree colRun = _colMain[Constants.RUNS_SEC][fromRun];
+            IniTree colRun = _colMain[Constants.RUNS_SEC][(Section)fromRun];
             _colMain[Constants.RUNS_SEC].RemoveAndNotify(fromRun);
             _colMain[Constants.RUNS_SEC].AddAndNotify(toRun, colRun);
         }
@@ -211,7 +211,7 @@ namespace Ixdezo.Common
                 IniTree tempMain = new(true);
                 tempMain.Add(Constants.CASE_SEC, _colMain[Constants.CASE_SEC]);
                 tempMain.Add(Constants.RUNS_SEC, new IniTree(true));
-                tempMain[Constants.RUNS_SEC].Add(run, _colMain[Constants.RUNS_SEC][run].Clone());
+                tempMain[Constants.RUNS_SEC].Add((Section)run, _colMain[Constants.RUNS_SEC][(Section)run].Clone());
                 EditCustom(tempMain);
 
                 // _runFormType must have a constructor taking (IniTree, string).
@@ -220,7 +220,7 @@ namespace Ixdezo.Common
                     if (frm.ShowDialog(this) == DialogResult.OK)
                     {
                         _colMain[Constants.RUNS_SEC].Remove(run);
-                        _colMain[Constants.RUNS_SEC].Add(run, tempMain[Constants.RUNS_SEC][run]);
+                        _colMain[Constants.RUNS_SEC].Add((Section)run, tempMain[Constants.RUNS_SEC][(Section)run]);
                     }
                 }
             }
@@ -238,7 +238,7 @@ namespace Ixdezo.Common
                 {
                     // One run with an empty run section blocks the whole batch; only the first
                     // such run is reported.
-                    if (_colMain[Constants.RUNS_SEC][run][Constants.RUN_SEC].Count == 0)
+                    if (_colMain[Constants.RUNS_SEC][(Section)run][Constants.RUN_SEC].Count == 0)
                     {
                         canRun = false;
                         Util.DisplayErrorMsg("No data entered for: " + run);

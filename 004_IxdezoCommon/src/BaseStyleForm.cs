@@ -29,7 +29,7 @@ namespace Ixdezo.Common
         /// Replacing the collection routes every Controls.Add call, including designer code,
         /// through the styling step.
         /// </summary>
-        protected override ControlCollection CreateControlsInstance()
+        protected override Control.ControlCollection CreateControlsInstance()
         {
             return new MyControlCollection(this);
         }
@@ -51,7 +51,7 @@ namespace Ixdezo.Common
             ClientSize = new Size(800, 450);
         }
 
-        private class MyControlCollection : ControlCollection
+        private class MyControlCollection : Control.ControlCollection
         {
             public MyControlCollection(Form owner) : base(owner) { }
             public override void Add(Control value)

@@ -408,12 +408,17 @@ namespace Ixdezo.Common {
         }
 
         public EventDescriptorCollection GetEvents(Attribute[] attributes) {
-            return TypeDescriptor.GetEvents(this, attributes, true);
+            return GetEvents();
         }
 
 
+        /// <summary>
+        /// One "&lt;property&gt;Changed" event per property. Bindings that listen for such events
+        /// (Mono's do) then hear the same notifications as value-changed subscribers.
+        /// </summary>
         public EventDescriptorCollection GetEvents() {
-            return TypeDescriptor.GetEvents(this, true);
+            GetProperties();
+            return new EventDescriptorCollection(_properties.Values.Select(p => (EventDescriptor)new ChangedEventDescriptor(p)).ToArray());
         }
 
         public object GetPropertyOwner(PropertyDescriptor pd) {
@@ -443,6 +448,19 @@ namespace Ixdezo.Common {
                 cachedPropertyCollection = new PropertyDescriptorCollection(_properties.Values.ToArray());
             }
             return cachedPropertyCollection;
+        }
+
+        class ChangedEventDescriptor : EventDescriptor {
+            readonly PropertyDescriptor _property;
+            public ChangedEventDescriptor(PropertyDescriptor property)
+                : base(property.Name + "Changed", null) {
+                _property = property;
+            }
+            public override Type ComponentType => typeof(IniTree);
+            public override Type EventType => typeof(EventHandler);
+            public override bool IsMulticast => true;
+            public override void AddEventHandler(object component, Delegate value) => _property.AddValueChanged(component, (EventHandler)value);
+            public override void RemoveEventHandler(object component, Delegate value) => _property.RemoveValueChanged(component, (EventHandler)value);
         }
 
         class BasicPropertyDescriptor : PropertyDescriptor {
@@ -480,6 +498,10 @@ namespace Ixdezo.Common {
             /// ResetValue's empty string removes the key.
             /// </summary>
             public override void SetValue(object component, object value) {
+                // The key names are not a stored value; a binding writing them back (Mono's list
+                // bindings do on leaving the list) changes nothing.
+                if (Name == BindableKeysPropertyName)
+                    return;
                 ((IniTree)component).SetValue(Name, value.ToString());
             }
 

@@ -35,7 +35,7 @@ namespace Ixdezo.Common
                             // whose tail still fits in 32 characters; the caption keeps that tail
                             // after "...". If even the file name alone is longer, the tail from
                             // this backslash is used.
-                            result = start == 0 ? "..." + _items[index][i..] : "..." + _items[index][start..];
+                            result = start == 0 ? "..." + _items[index].Substring(i) : "..." + _items[index].Substring(start);
                         }
                         else
                         {

@@ -1,4 +1,8 @@
+using System;
 using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
 using Microsoft.VisualBasic;
 
 namespace Ixdezo.Common;
@@ -30,6 +34,8 @@ public class Runs : UserControl
     {
         lstRuns.DataBindings.Add(binding);
     }
+
+    public object DataSource => lstRuns.DataSource;
 
     public bool MultiSelect { set => lstRuns.SelectionMode = value ? SelectionMode.MultiExtended : SelectionMode.One; }
 

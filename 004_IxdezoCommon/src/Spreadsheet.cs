@@ -133,7 +133,7 @@ namespace Ixdezo.Common
     public void TransferCellRange(string sheet, string srcRange, WorkbookView tarView, string tarRange) =>
       TransferCellRange(_workbook.Worksheets[sheet].Cells[srcRange], tarView, tarRange);
 
-    public void TransferCellRangeColumn(string sheet, string srcRange, WorkbookView tarView, string tarRange, int col)
+    public void TransferCellRangeColumn(string sheet, string srcRange, WorkbookView tarView, string tarRange, int col = 0)
     {
       var range = _workbook.Worksheets[sheet].Cells[srcRange];
       // Takes one column of the source range, with col counted from the range's first column. For
@@ -457,10 +457,10 @@ namespace Ixdezo.Common
       }
     }
 
-    public void PlaceListBoxesInInputSs(WorkbookView ssInput, string items, string format)
+    public static void PlaceListBoxesInInputSs(WorkbookView ssInput, string items, string format)
     {
       // The item list is stored per format. A later call with the same format replaces it.
-      ListBoxItems[format] = items;
+      Instance.ListBoxItems[format] = items;
       var ws = ssInput.ActiveWorksheet;
       var window = ws.WindowInfo;
       var rng = ws.Cells[ssInput.DisplayReference];
@@ -479,7 +479,7 @@ namespace Ixdezo.Common
         var shape = ws.Shapes.AddFormControl(FormControlType.DropDown, left, top, width, height);
         // Items are separated by ';' and added in order. The linked value is a 1-based item
         // position, and 0 means no selection.
-        foreach (var item in items.Split(";"))
+        foreach (var item in items.Split(';'))
           shape.ControlFormat.AddItem(item);
         shape.ControlFormat.Value = cell.Value == null ? 0 : (double)cell.Value;
         shape.ControlFormat.ListIndex = (int)shape.ControlFormat.Value;

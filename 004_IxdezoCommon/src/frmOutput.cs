@@ -23,7 +23,7 @@ public partial class frmOutput : BaseForm
 
   private readonly int _outputIndex;
 
-  public frmOutput(IniTree colMain, OutputSpec[] outputSpec, int outputIndex, string[] runNames = null) : base(
+  public frmOutput(IniTree colMain, OutputSpec[] outputSpec, int outputIndex = 0, string[] runNames = null) : base(
     colMain, null, outputSpec[outputIndex].HelpTopicId)
   {
     _outputSpec = outputSpec;
@@ -339,7 +339,7 @@ public partial class frmOutput : BaseForm
         // Only letters and digits may follow "=", so a placeholder is a bare cell name between a
         // closing and an opening tag.
         text = Regex.Replace(text, ">=[a-zA-Z0-9]+<", this.GetCellValue,
-          RegexOptions.NonBacktracking);
+          RegexOptions.None);
         file = Path.ChangeExtension(Path.GetTempFileName(), "html");
         File.WriteAllText(file, text);
         Process.Start(new ProcessStartInfo(file) { UseShellExecute = true });

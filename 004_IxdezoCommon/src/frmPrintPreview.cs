@@ -1,5 +1,8 @@
+using System;
 using System.ComponentModel;
+using System.Drawing;
 using System.Drawing.Printing;
+using System.Windows.Forms;
 
 namespace Ixdezo.Common;
 
