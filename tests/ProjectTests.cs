@@ -272,6 +272,12 @@ namespace Ixdezo.Tests
             BaseModelForm reopened = Model(Start(_file));
             Assert.Equal("Acme", Ui.Find<TextBox>(reopened, "txtCase").Text);
             Assert.Equal("01-Jan-2021", Ui.Find<MaskedTextBox>(reopened, "txtPenaltyDate").Text);
+
+            // A case changed after a run was opened and cancelled is still a changed case.
+            EditRun(reopened, "Run1", f => Ui.Click(f, "cmdCancel"));
+            Ui.Type(reopened, "txtCase", "Acme 2");
+            Ui.Modal(() => reopened.Close(), Ui.Answer(_messages, DialogResult.Cancel));
+            Assert.Equal("Do you want to save changes you made to " + Path.GetFileName(_file) + "?", _messages.Single());
         }
 
         [Fact]

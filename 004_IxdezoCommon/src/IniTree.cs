@@ -143,7 +143,9 @@ namespace Ixdezo.Common {
         /// Dictionary.Add throws on a duplicate section name.
         /// </summary>
         public void Add(Section key, IniTree tree) {
-            tree.Parent = this;
+            // A tree shared into a second tree (the case section in a run edit's temporary tree)
+            // keeps reporting its changes to the tree that owns it.
+            tree.Parent = tree.Parent ?? this;
             _tree.Add(key.Name, tree);
             IsDirty = true;
         }
