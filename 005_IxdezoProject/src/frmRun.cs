@@ -67,21 +67,21 @@ namespace Ixdezo.Project
 
     #region Windows Form Designer generated code
 
-    /// <summary>Adds one label and its input box to a group at the given row.</summary>
-    private static void AddField(GroupBox frame, Label label, MaskedTextBox text, int row, string caption, string field, string name)
+    /// <summary>Adds one label and its input box, the box 196 pixels right of the label.</summary>
+    private static void AddField(Control parent, Label label, MaskedTextBox text, int left, int top, int tabIndex, string caption, string field, string name)
     {
       label.Name = "lbl" + name;
-      text.Name = "txt" + name;
-      label.Location = new Point(9, 27 + row * 30);
+      label.Location = new Point(left, top + 4);
       label.Size = new Size(190, 15);
-      label.TabIndex = row * 2;
+      label.TabIndex = tabIndex;
       label.Text = caption;
-      text.Location = new Point(205, 23 + row * 30);
+      text.Name = "txt" + name;
+      text.Location = new Point(left + 196, top);
       text.Size = new Size(100, 23);
-      text.TabIndex = row * 2 + 1;
+      text.TabIndex = tabIndex + 1;
       text.Tag = "F=" + field + ";";
-      frame.Controls.Add(label);
-      frame.Controls.Add(text);
+      parent.Controls.Add(label);
+      parent.Controls.Add(text);
     }
 
     [System.Diagnostics.DebuggerStepThrough]
@@ -113,9 +113,9 @@ namespace Ixdezo.Project
       this.frAnnual.SuspendLayout();
       this.SuspendLayout();
 
-      AddField(this.frCapital, this.lblCICost, this.txtCICost, 0, "Capital Investment Cost:", "CI_Cost", "CICost");
-      AddField(this.frCapital, this.lblCIDate, this.txtCIDate, 1, "Date of Cost Estimate:", "CI_Date", "CIDate");
-      AddField(this.frCapital, this.lblCIInflation, this.txtCIInflation, 2, "Annual Inflation Rate:", "CI_Inflation", "CIInflation");
+      AddField(this.frCapital, this.lblCICost, this.txtCICost, 9, 23, 0, "Capital Investment Cost:", "CI_Cost", "CICost");
+      AddField(this.frCapital, this.lblCIDate, this.txtCIDate, 9, 53, 2, "Date of Cost Estimate:", "CI_Date", "CIDate");
+      AddField(this.frCapital, this.lblCIInflation, this.txtCIInflation, 9, 83, 4, "Annual Inflation Rate:", "CI_Inflation", "CIInflation");
       this.frCapital.Location = new Point(13, 12);
       this.frCapital.Name = "frCapital";
       this.frCapital.Size = new Size(320, 116);
@@ -123,10 +123,10 @@ namespace Ixdezo.Project
       this.frCapital.TabStop = false;
       this.frCapital.Text = "Capital Investment";
 
-      AddField(this.frAnnual, this.lblAnnualCost, this.txtAnnualCost, 0, "Annual Operating Cost:", "Annual_Cost", "AnnualCost");
-      AddField(this.frAnnual, this.lblAnnualDate, this.txtAnnualDate, 1, "Date of Cost Estimate:", "Annual_Date", "AnnualDate");
-      AddField(this.frAnnual, this.lblAnnualInflation, this.txtAnnualInflation, 2, "Annual Inflation Rate:", "Annual_Inflation", "AnnualInflation");
-      AddField(this.frAnnual, this.lblAnnualCreditedYears, this.txtAnnualCreditedYears, 3, "Years of Annual Costs Credited:", "Annual_Credited_Years", "AnnualCreditedYears");
+      AddField(this.frAnnual, this.lblAnnualCost, this.txtAnnualCost, 9, 23, 0, "Annual Operating Cost:", "Annual_Cost", "AnnualCost");
+      AddField(this.frAnnual, this.lblAnnualDate, this.txtAnnualDate, 9, 53, 2, "Date of Cost Estimate:", "Annual_Date", "AnnualDate");
+      AddField(this.frAnnual, this.lblAnnualInflation, this.txtAnnualInflation, 9, 83, 4, "Annual Inflation Rate:", "Annual_Inflation", "AnnualInflation");
+      AddField(this.frAnnual, this.lblAnnualCreditedYears, this.txtAnnualCreditedYears, 9, 113, 6, "Years of Annual Costs Credited:", "Annual_Credited_Years", "AnnualCreditedYears");
       this.frAnnual.Location = new Point(13, 136);
       this.frAnnual.Name = "frAnnual";
       this.frAnnual.Size = new Size(320, 146);
@@ -134,25 +134,8 @@ namespace Ixdezo.Project
       this.frAnnual.TabStop = false;
       this.frAnnual.Text = "Annual Costs";
 
-      this.lblOperationDate.Location = new Point(22, 297);
-      this.lblOperationDate.Size = new Size(190, 15);
-      this.lblOperationDate.TabIndex = 2;
-      this.lblOperationDate.Text = "Date Operation Begins:";
-      this.txtOperationDate.Location = new Point(218, 293);
-      this.txtOperationDate.Name = "txtOperationDate";
-      this.txtOperationDate.Size = new Size(100, 23);
-      this.txtOperationDate.TabIndex = 3;
-      this.txtOperationDate.Tag = "F=Operation_Date;";
-
-      this.lblDiscountRate.Location = new Point(22, 327);
-      this.lblDiscountRate.Size = new Size(190, 15);
-      this.lblDiscountRate.TabIndex = 4;
-      this.lblDiscountRate.Text = "Discount Rate:";
-      this.txtDiscountRate.Location = new Point(218, 323);
-      this.txtDiscountRate.Name = "txtDiscountRate";
-      this.txtDiscountRate.Size = new Size(100, 23);
-      this.txtDiscountRate.TabIndex = 5;
-      this.txtDiscountRate.Tag = "F=Discount_Rate;";
+      AddField(this, this.lblOperationDate, this.txtOperationDate, 22, 293, 2, "Date Operation Begins:", "Operation_Date", "OperationDate");
+      AddField(this, this.lblDiscountRate, this.txtDiscountRate, 22, 323, 4, "Discount Rate:", "Discount_Rate", "DiscountRate");
 
       this.cmdOK.Location = new Point(165, 362);
       this.cmdOK.Name = "cmdOK";
@@ -172,10 +155,6 @@ namespace Ixdezo.Project
       this.ClientSize = new Size(346, 403);
       this.Controls.Add(this.frCapital);
       this.Controls.Add(this.frAnnual);
-      this.Controls.Add(this.lblOperationDate);
-      this.Controls.Add(this.txtOperationDate);
-      this.Controls.Add(this.lblDiscountRate);
-      this.Controls.Add(this.txtDiscountRate);
       this.Controls.Add(this.cmdOK);
       this.Controls.Add(this.cmdCancel);
       this.FormBorderStyle = FormBorderStyle.FixedDialog;
