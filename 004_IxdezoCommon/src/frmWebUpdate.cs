@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.IO;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -8,8 +9,8 @@ namespace Ixdezo.Common
 {
     internal class frmWebUpdate : BaseStyleForm
     {
-        private const string UPDATES_URL = "http://models.updates.example/Updates.ini";
-        private const string INTERNET_CHECK_SITE = "www.google.com";
+        private static string UPDATES_URL => ConfigurationManager.AppSettings["UPDATES_URL"] ?? "http://models.updates.example/Updates.ini";
+        private static string INTERNET_CHECK_SITE => ConfigurationManager.AppSettings["INTERNET_CHECK_SITE"] ?? "www.google.com";
         private const string INTERNET_UNAVAILABLE = "No Internet";
         private const string UPDATES_SECTION = "Updates";
         private const string LAST_UPDATE_CHECK_KEY = "Last";
@@ -144,16 +145,16 @@ namespace Ixdezo.Common
                     }
                 }
                 catch { }
+            }
 
-                if (update == INTERNET_UNAVAILABLE)
-                {
-                    if (!this.IsSilent)
-                        Util.DisplayErrorMsg("Internet access appears to be unavailable.");
-                }
-                else if (!ProcessReceivedUpdate(update))
-                {
-                    Util.DisplayErrorMsg("Unable to check for updates.");
-                }
+            if (update == INTERNET_UNAVAILABLE)
+            {
+                if (!this.IsSilent)
+                    Util.DisplayErrorMsg("Internet access appears to be unavailable.");
+            }
+            else if (!ProcessReceivedUpdate(update))
+            {
+                Util.DisplayErrorMsg("Unable to check for updates.");
             }
         }
 
@@ -261,7 +262,7 @@ namespace Ixdezo.Common
             this.lblRemind_1.Location = new System.Drawing.Point(204, 85);
             this.lblRemind_1.Margin = new System.Windows.Forms.Padding(5, 0, 5, 0);
             this.lblRemind_1.Name = "lblRemind_1";
-            this.lblRemind_1.Size = new System.Drawing.Size(59, 17);
+            this.lblRemind_1.Size = new System.Drawing.Size(59, 18);
             this.lblRemind_1.TabIndex = 4;
             this.lblRemind_1.Text = "day(s)";
             this.lblRemind_1.Visible = false;
@@ -271,7 +272,7 @@ namespace Ixdezo.Common
             this.lblRemind_0.Location = new System.Drawing.Point(16, 85);
             this.lblRemind_0.Margin = new System.Windows.Forms.Padding(5, 0, 5, 0);
             this.lblRemind_0.Name = "lblRemind_0";
-            this.lblRemind_0.Size = new System.Drawing.Size(140, 17);
+            this.lblRemind_0.Size = new System.Drawing.Size(140, 18);
             this.lblRemind_0.TabIndex = 2;
             this.lblRemind_0.Text = "Remind me again in";
             this.lblRemind_0.Visible = false;
