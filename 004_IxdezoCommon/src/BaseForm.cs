@@ -293,8 +293,11 @@ namespace Ixdezo.Common
                     binding = new Binding("Checked", colSec, bindingField);
                     // Null, empty, "0" or any text other than "1" shows as unchecked. Unchecking
                     // always writes "0" back.
-                    binding.Format += (s, e) => e.Value = (string)e.Value == "1";  // convert from string to bool, if empty/0 = false, 1 = true
-                    binding.Parse += (s, e) => e.Value = (bool)e.Value ? "1" : "0";  // convert from bool to string, false = 0, true = 1
+                    // Mono writes the state it shows back to the store; that state stands for the
+                    // stored value, which is then kept (so a default removed on OK stays removed).
+                    object stored = null, shown = null;
+                    binding.Format += (s, e) => { stored = e.Value; e.Value = (string)e.Value == "1"; shown = e.Value; };  // convert from string to bool, if empty/0 = false, 1 = true
+                    binding.Parse += (s, e) => e.Value = Equals(e.Value, shown) ? stored ?? "" : (bool)e.Value ? "1" : "0";  // convert from bool to string, false = 0, true = 1
                 }
                 else
                 {
@@ -507,7 +510,8 @@ namespace Ixdezo.Common
 
         private Control ControlWithError(Control ctrl)
         {
-            foreach (Control c in ctrl.Controls)
+            // A copy: Mono's GetError adds an icon window beside the control to this collection.
+            foreach (Control c in ctrl.Controls.Cast<Control>().ToList())
             {
                 if (!string.IsNullOrEmpty(ErrorProvider.GetError(c))) return c;
                 var c2 = ControlWithError(c);
