@@ -15,7 +15,7 @@ namespace Ixdezo.Ben
         readonly string _run;
 
         public frmOptions(IniTree colMain, string run)
-            :base(colMain, colMain[Constants.RUNS_SEC][run][Globals.OPTIONS_SEC], "1050")
+            :base(colMain, colMain[Constants.RUNS_SEC][(Section)run][Globals.OPTIONS_SEC], "1050")
         {
             _run = run;
 
@@ -34,7 +34,7 @@ namespace Ixdezo.Ben
 
             // Any saved specific cost estimate locks the index combos and the delayed-not-avoided
             // boxes.
-            if (_colMain[Constants.RUNS_SEC][_run][Globals.SPECIFIC_SEC].Count > 0)
+            if (_colMain[Constants.RUNS_SEC][(Section)_run][Globals.SPECIFIC_SEC].Count > 0)
                 DisableControls(); 
 
             GetDefaults();
@@ -82,14 +82,14 @@ namespace Ixdezo.Ben
             {
                 if (ofrmSpecific.ShowDialog(this) == DialogResult.OK)
                 {
-                    _colMain[Constants.RUNS_SEC][_run].Remove(Globals.SPECIFIC_SEC);
-                    _colMain[Constants.RUNS_SEC][_run].Add(Globals.SPECIFIC_SEC, tempCol[Constants.RUNS_SEC][_run][Globals.SPECIFIC_SEC]);
+                    _colMain[Constants.RUNS_SEC][(Section)_run].Remove(Globals.SPECIFIC_SEC);
+                    _colMain[Constants.RUNS_SEC][(Section)_run].Add(Globals.SPECIFIC_SEC, tempCol[Constants.RUNS_SEC][(Section)_run][Globals.SPECIFIC_SEC]);
                 }
             }
 
             // Runs the OK handler after the specific-cost dialog closes, whether accepted or
             // cancelled, but only when this run's options section already holds entries.
-            if (_colMain[Constants.RUNS_SEC][_run][Globals.OPTIONS_SEC].Count > 0)
+            if (_colMain[Constants.RUNS_SEC][(Section)_run][Globals.OPTIONS_SEC].Count > 0)
                 cmdOK_Click(null, null);
         }
     }

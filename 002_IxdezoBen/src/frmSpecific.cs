@@ -64,7 +64,7 @@ namespace Ixdezo.Ben
 		#region Construction
 
 		public frmSpecific(IniTree colMain, string run)
-			: base(colMain, colMain[Constants.RUNS_SEC][run][Globals.SPECIFIC_SEC], "1070")
+			: base(colMain, colMain[Constants.RUNS_SEC][(Section)run][Globals.SPECIFIC_SEC], "1070")
 		{
 			_run = run;
 
@@ -98,11 +98,11 @@ namespace Ixdezo.Ben
 			txtCostDate_0.Text = DateTime.FromOADate(double.Parse(Ixdezo.Common.Spreadsheet.Instance["SpecCost", "B5"])).ToString("dd-MMM-yyyy");
 			txtCostDate_1.Text = DateTime.FromOADate(double.Parse(Ixdezo.Common.Spreadsheet.Instance["SpecCost", "C5"])).ToString("dd-MMM-yyyy");
 
-			IniTree colRun = _colMain[Constants.RUNS_SEC][_run][Constants.RUN_SEC];
+			IniTree colRun = _colMain[Constants.RUNS_SEC][(Section)_run][Constants.RUN_SEC];
 
 			// Defaults are filled only when the run's specific section has no entries yet.
 			// Otherwise these fields keep whatever they already hold.
-			if (_colMain[Constants.RUNS_SEC][_run][Globals.SPECIFIC_SEC].Count == 0)
+			if (_colMain[Constants.RUNS_SEC][(Section)_run][Globals.SPECIFIC_SEC].Count == 0)
 			{
 				// The same original cost is shown under both on-time and delayed. "C0" rounds to
 				// whole currency units, so 1234567.8 shows as $1,234,568 under en-US.
