@@ -23,13 +23,6 @@ namespace Ixdezo.Ben
         /// <summary>A run's specific cost estimates (frmSpecific).</summary>
         public static Section SPECIFIC_SEC = "SPECIFIC";
 
-        static Globals()
-        {
-            // The dates the template's cost indices are computed for.
-            Util.LowestDate = DateTime.Parse("01-Jan-1980");
-            Util.HighestDate = DateTime.Parse("31-Dec-2050");
-        }
-
         /// <summary>Loads INI file into spreadsheet.</summary>
         /// <param name="colMain">INI file.</param>
         /// <param name="run">Name of run to load.</param>
