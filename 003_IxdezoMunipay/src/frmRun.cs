@@ -10,7 +10,7 @@ namespace Ixdezo.Munipay
         private readonly string _run;
 
         public frmRun(IniTree colMain, string run)
-            : base(colMain, colMain[Constants.RUNS_SEC][run][Constants.RUN_SEC], "1050")
+            : base(colMain, colMain[Constants.RUNS_SEC][(Section)run][Constants.RUN_SEC], "1050")
         {
             _run = run;
             InitializeComponent();
@@ -24,7 +24,7 @@ namespace Ixdezo.Munipay
         {
             Text = _colMain[Constants.CASE_SEC]["Municipality_Name"] + ": " + _run;
 
-            var colCurSec = _colMain[Constants.RUNS_SEC][_run][Constants.RUN_SEC];
+            var colCurSec = _colMain[Constants.RUNS_SEC][(Section)_run][Constants.RUN_SEC];
             // The saved order replaces the designer's default list only when Expenditures_0 is
             // non-empty. Expenditures_1 and _2 are then read unchecked.
             if (string.IsNullOrEmpty(colCurSec["Expenditures_0"]) == false)
@@ -39,7 +39,7 @@ namespace Ixdezo.Munipay
 
         protected override bool cmdOK_ClickCustom()
         {
-            var colCurSec = _colMain[Constants.RUNS_SEC][_run][Constants.RUN_SEC];
+            var colCurSec = _colMain[Constants.RUNS_SEC][(Section)_run][Constants.RUN_SEC];
 
             for (var i = 0; i < lstExpenditures.Items.Count; i++)
             {
@@ -62,14 +62,14 @@ namespace Ixdezo.Munipay
                 {
                     if (frm.ShowDialog(this) == DialogResult.OK)
                     {
-                        _colMain[Constants.RUNS_SEC][_run].Remove(Globals.OPTIONS_SEC);
-                        _colMain[Constants.RUNS_SEC][_run].Add(Globals.OPTIONS_SEC, tmpIni[Constants.RUNS_SEC][_run][Globals.OPTIONS_SEC]);
+                        _colMain[Constants.RUNS_SEC][(Section)_run].Remove(Globals.OPTIONS_SEC);
+                        _colMain[Constants.RUNS_SEC][(Section)_run].Add(Globals.OPTIONS_SEC, tmpIni[Constants.RUNS_SEC][(Section)_run][Globals.OPTIONS_SEC]);
                     }
                 }
 
                 // This check sits outside the DialogResult test, so the OK handler also runs after
                 // a cancelled options dialog whenever the run already has options.
-                if (_colMain[Constants.RUNS_SEC][_run][Globals.OPTIONS_SEC].Count > 0)
+                if (_colMain[Constants.RUNS_SEC][(Section)_run][Globals.OPTIONS_SEC].Count > 0)
                 {
                     cmdOK_Click(null, null);
                 }

@@ -507,7 +507,9 @@ namespace Ixdezo.Common
 
         private Control ControlWithError(Control ctrl)
         {
-            foreach (Control c in ctrl.Controls)
+            // Mono's GetError adds an error icon right after the control it is asked about, so the
+            // children are walked from a copy (else each new icon is visited and adds another).
+            foreach (Control c in ctrl.Controls.Cast<Control>().ToArray())
             {
                 if (!string.IsNullOrEmpty(ErrorProvider.GetError(c))) return c;
                 var c2 = ControlWithError(c);
