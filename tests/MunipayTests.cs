@@ -55,7 +55,7 @@ namespace Ixdezo.Tests
 
         private static void EnterCase(BaseModelForm model, bool generalFund = true)
         {
-            Ui.Type(model, "txtMunicipality", "Springfield");
+            Ui.Type(model, "txtMunicipality", "Springfield & Co");
             Ui.Type(model, "cboRegion", "Region 5");
             Ui.Type(model, "txtAnalyst", "Pat");
             Ui.Find<RadioButton>(model, generalFund ? "optEntity_0" : "optEntity_1").Checked = true;
@@ -146,7 +146,7 @@ namespace Ixdezo.Tests
 
             main.Dispose();
             BaseModelForm reopened = Model(Start(_file));
-            Assert.Equal("Springfield", Ui.Find<TextBox>(reopened, "txtMunicipality").Text);
+            Assert.Equal("Springfield & Co", Ui.Find<TextBox>(reopened, "txtMunicipality").Text);
             Assert.True(Ui.Find<RadioButton>(reopened, "optEntity_1").Checked);
             Assert.Equal(new[] { "Run1" }, Runs(reopened).Items.Cast<string>());
             string population = null, capital = null;
@@ -219,7 +219,7 @@ namespace Ixdezo.Tests
             AddRun(model, "Run1");
             EditRun(model, "Run1", f =>
             {
-                Assert.Equal("Springfield: Run1", f.Text);
+                Assert.Equal("Springfield & Co: Run1", f.Text);
                 FillCosts(f, "1000000");
                 ListBox list = Ui.Find<ListBox>(f, "lstExpenditures");
                 Ui.ClickItem(list, 2);
@@ -275,10 +275,10 @@ namespace Ixdezo.Tests
             BaseModelForm model = CaseWithTwoRuns();
             Ui.Modal(() => Ui.Click(model, "cmdRun"), f =>
             {
-                Assert.Equal("Springfield: Municipal Ability to Pay Analysis", f.Text);
+                Assert.Equal("Springfield & Co: Municipal Ability to Pay Analysis", f.Text);
                 WorkbookView view = Ui.Find<WorkbookView>(f, "ssOutput");
                 var cells = view.ActiveWorksheet.Cells;
-                Assert.Equal("Municipality = Springfield; Analyst = Pat, Region 5; &D", view.ActiveWorksheet.PageSetup.LeftFooter);
+                Assert.Equal("Municipality = Springfield && Co; Analyst = Pat, Region 5; &D", view.ActiveWorksheet.PageSetup.LeftFooter);
                 Assert.Equal(new object[] { "Run", "Run1", "Run2" }, new[] { cells["A1"].Value, cells["B1"].Value, cells["C1"].Value });
                 Assert.Equal("Annual Payment on Compliance Bond", cells["A9"].Value);
                 Assert.Equal(Payment(0.05, 20, 1000000), (double)cells["B9"].Value, 6);

@@ -73,7 +73,8 @@ namespace Ixdezo.Munipay
             IniTree section = colMain[Constants.CASE_SEC];
             string str = string.IsNullOrEmpty(run) ? string.Empty : "; Run = " + run;
 
-            return $"Municipality = {section["Municipality_Name"]}; " +
+            // "&" starts a footer code, so a name such as "Smith & Co" needs it doubled.
+            return $"Municipality = {section["Municipality_Name"].Replace("&", "&&")}; " +
                 $"Analyst = {section["Analyst"]}, {section["Region"]}{str}; &D";
         }
     }
