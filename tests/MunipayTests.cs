@@ -19,9 +19,10 @@ namespace Ixdezo.Tests
 
         // Demographic rows top to bottom: population, 18+, 65+, below 125% of poverty, median home
         // value, median household income; the left column is the first year, the right the second.
+        // Typed as a user may, with separators: the template reads such text as numbers.
         private static readonly string[] Rows = { "txtPopulation_", "txtPopulationBracket_0", "txtPopulationBracket_2", "txtPopulationBracket_4", "txtValue_0", "txtValue_2" };
         private static readonly string[] Left = { "10000", "7500", "1500", "1200", "150000", "50000" };
-        private static readonly string[] Right = { "11000", "8000", "1800", "1300", "180000", "60000" };
+        private static readonly string[] Right = { "11000", "8000", "1800", "1300", "180000", "60,000" };
 
         public MunipayTests()
         {
@@ -116,7 +117,7 @@ namespace Ixdezo.Tests
             // A changed option closes the run form with OK by itself.
             EditRun(model, "Run2", f =>
             {
-                FillCosts(f, "30000000");
+                FillCosts(f, "$30,000,000");
                 Ui.Modal(() => Ui.Click(f, "cmdOptions"), o => { Ui.Type(o, "txtCOInput_3", "0.06"); Ui.Click(o, "cmdOK"); });
             });
             Select(model, "Run1", "Run2");
