@@ -150,7 +150,11 @@ namespace Ixdezo.Tests
         /// <summary>The product name as the library sees it (here that of the calling assembly).</summary>
         public static string ProductName => Path.GetFileNameWithoutExtension(frmMain.HelpManualFile);
 
-        public static void Use(string product) =>
+        public static void Use(string product)
+        {
             File.Copy(Path.Combine(Folder, product + ".xls"), Path.Combine(Folder, ProductName + ".xls"), true);
+            // Reading LoadSS drops the workbook cached from another program's template.
+            _ = Spreadsheet.LoadSS;
+        }
     }
 }

@@ -68,8 +68,9 @@ namespace Ixdezo.Abel
             if (results)
             {
                 // Validation runs here because the error provider is only current after the text
-                // has been checked; no error text means the year is accepted.
-                txtTaxYear.ValidateText();
+                // has been checked; no error text means the year is accepted. Mono has no
+                // MaskedTextBox.ValidateText, so the range is set again, which checks the text.
+                UpdateUiState();
 
                 results = string.IsNullOrEmpty(ErrorProvider.GetError(txtTaxYear));
             }

@@ -11,7 +11,7 @@ namespace Ixdezo.Abel
         private readonly MaskedTextBox[] _txtCostYear;
 
         public frmRun(IniTree colMain, string run)
-            : base(colMain, colMain[Constants.RUNS_SEC][run][Constants.RUN_SEC], "1030")
+            : base(colMain, colMain[Constants.RUNS_SEC][(Section)run][Constants.RUN_SEC], "1030")
         {
             _run = run;
             InitializeComponent();
@@ -61,13 +61,13 @@ namespace Ixdezo.Abel
             {
                 if (frmViewOptions.ShowDialog(this) == DialogResult.OK)
                 {
-                    _colMain[Constants.RUNS_SEC][_run].Remove(Globals.OPTIONS_SEC);
-                    _colMain[Constants.RUNS_SEC][_run].Add(Globals.OPTIONS_SEC, colRun[Constants.RUNS_SEC][_run][Globals.OPTIONS_SEC]);
+                    _colMain[Constants.RUNS_SEC][(Section)_run].Remove(Globals.OPTIONS_SEC);
+                    _colMain[Constants.RUNS_SEC][(Section)_run].Add(Globals.OPTIONS_SEC, colRun[Constants.RUNS_SEC][(Section)_run][Globals.OPTIONS_SEC]);
                 }
             }
             // Whenever the run has any options, including ones kept after a cancelled options
             // dialog, this goes straight on to the OK handler.
-            if (_colMain[Constants.RUNS_SEC][_run][Globals.OPTIONS_SEC].Count > 0)
+            if (_colMain[Constants.RUNS_SEC][(Section)_run][Globals.OPTIONS_SEC].Count > 0)
                 cmdOK_Click(null, null);
         }
 
