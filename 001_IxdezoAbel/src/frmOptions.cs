@@ -83,10 +83,10 @@ namespace Ixdezo.Abel
             label.Name = "lbl" + name;
             text.Name = "txt" + name;
             label.Location = new Point(9, top + 4 + row * 30);
-            label.Size = new Size(250, 15);
+            label.Size = new Size(280, 15);
             label.TabIndex = row * 2;
             label.Text = caption;
-            text.Location = new Point(265, top + row * 30);
+            text.Location = new Point(295, top + row * 30);
             text.Size = new Size(70, 23);
             text.TabIndex = row * 2 + 1;
             text.Tag = "F=" + field + ";";
@@ -133,18 +133,18 @@ namespace Ixdezo.Abel
             AddField(frPayments, lblInterestRate, txtInterestRate, 2, 22, "Interest Rate on Payments:", "InterestRate", "InterestRate");
             frPayments.Location = new Point(6, 196);
             frPayments.Name = "frPayments";
-            frPayments.Size = new Size(342, 112);
+            frPayments.Size = new Size(372, 112);
             frPayments.TabIndex = 12;
             frPayments.TabStop = false;
             frPayments.Text = "Installment Payments";
 
-            cmdOK.Location = new Point(170, 320);
+            cmdOK.Location = new Point(200, 320);
             cmdOK.Name = "cmdOK";
             cmdOK.Size = new Size(76, 29);
             cmdOK.TabIndex = 13;
             cmdOK.Text = "OK";
             cmdCancel.DialogResult = DialogResult.Cancel;
-            cmdCancel.Location = new Point(259, 320);
+            cmdCancel.Location = new Point(289, 320);
             cmdCancel.Name = "cmdCancel";
             cmdCancel.Size = new Size(76, 29);
             cmdCancel.TabIndex = 14;
@@ -152,7 +152,7 @@ namespace Ixdezo.Abel
 
             AutoScaleDimensions = new SizeF(7f, 15f);
             AutoScaleMode = AutoScaleMode.Font;
-            ClientSize = new Size(350, 362);
+            ClientSize = new Size(380, 362);
             Controls.Add(frPayments);
             Controls.Add(cmdOK);
             Controls.Add(cmdCancel);
