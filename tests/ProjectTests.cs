@@ -273,9 +273,11 @@ namespace Ixdezo.Tests
             Assert.Equal("Acme", Ui.Find<TextBox>(reopened, "txtCase").Text);
             Assert.Equal("01-Jan-2021", Ui.Find<MaskedTextBox>(reopened, "txtPenaltyDate").Text);
 
-            // A case changed after a run was opened and cancelled is still a changed case.
+            // A changed case is still a changed case after a run was opened and cancelled, and
+            // after results were shown.
             EditRun(reopened, "Run1", f => Ui.Click(f, "cmdCancel"));
             Ui.Type(reopened, "txtCase", "Acme 2");
+            Ui.Modal(() => Ui.Click(reopened, "cmdRun"), f => f.Close());
             Ui.Modal(() => reopened.Close(), Ui.Answer(_messages, DialogResult.Cancel));
             Assert.Equal("Do you want to save changes you made to " + Path.GetFileName(_file) + "?", _messages.Single());
         }

@@ -48,6 +48,11 @@ namespace Ixdezo.Common
             // The designer has no owner or settings to work with, so the runtime setup is skipped.
             if (DesignMode) return;
 
+            // The dirty flag is reset below for this window's own changes, so a case changed
+            // before it opened is marked changed again when it closes.
+            bool caseWasDirty = _colMain.IsDirty;
+            FormClosed += (s, a) => { if (caseWasDirty) _colMain.IsDirty = true; };
+
             // Position the form just below the owner's title bar
             var location = new Point(0, 0);
             // MDI children are left where the MDI parent puts them; only owned dialogs are
