@@ -481,7 +481,9 @@ namespace Ixdezo.Common
         // position, and 0 means no selection.
         foreach (var item in items.Split(';'))
           shape.ControlFormat.AddItem(item);
-        shape.ControlFormat.Value = cell.Value == null ? 0 : (double)cell.Value;
+        // A saved code counts from the blank first item (saving takes 1 off the position), so the
+        // item it names sits one further on.
+        shape.ControlFormat.Value = cell.Value == null ? 0 : (double)cell.Value + 1;
         shape.ControlFormat.ListIndex = (int)shape.ControlFormat.Value;
         shape.ControlFormat.LinkedCell = cell.Address;
       }
