@@ -14,7 +14,7 @@ internal class frmOptions : Common.BaseForm
     private readonly string _run;
 
     public frmOptions(Common.IniTree colMain, string run)
-        : base(colMain, colMain[Constants.RUNS_SEC][run][Globals.OPTIONS_SEC], "1080")
+        : base(colMain, colMain[Constants.RUNS_SEC][(Common.Section)run][Globals.OPTIONS_SEC], "1080")
     {
         _run = run;
         InitializeComponent();
