@@ -11,22 +11,10 @@ using Xunit;
 
 namespace Ixdezo.Tests
 {
-    public class AbelTests : IDisposable
+    public class AbelTests : ProgramTests
     {
-        private readonly List<frmMain> _mains = new List<frmMain>();
-        private readonly List<string> _messages = new List<string>();
-        private readonly string _file = Path.Combine(Path.GetTempPath(), "ixdezo-abel-" + Guid.NewGuid().ToString("N") + ".abl");
 
-        public AbelTests()
-        {
-            Template.Use("ABEL");
-        }
-
-        public void Dispose()
-        {
-            _mains.ForEach(m => m.Dispose());
-            File.Delete(_file);
-        }
+        public AbelTests() : base("ABEL", "abl") { }
 
         /// <summary>Starts the program as Program.Main does, with or without a file on the command line.</summary>
         private frmMain Start(string file = null)
@@ -34,13 +22,8 @@ namespace Ixdezo.Tests
             string commandLine = Util.Init(file == null ? new string[0] : new[] { file }, Globals.LoadSS, Globals.GetFooter, true);
             var main = new frmMain(commandLine, Globals.FILE_EXTENSION, typeof(frmModel)) { WebUpdateEnabled = false };
             main.PrintDataRequestFormHandler1 = Program.PrintDataRequestForm;
-            _mains.Add(main);
-            main.Show();
-            Ui.Pump();
-            return main;
+            return Show(main);
         }
-
-        private static BaseModelForm Model(frmMain main) => (BaseModelForm)main.MdiChildren.Last();
 
         private static void EnterCase(BaseModelForm model, string state = "TX")
         {

@@ -13,35 +13,18 @@ using Xunit;
 
 namespace Ixdezo.Tests
 {
-    public class BenTests : IDisposable
+    public class BenTests : ProgramTests
     {
-        private readonly List<frmMain> _mains = new List<frmMain>();
-        private readonly List<string> _messages = new List<string>();
-        private readonly string _file = Path.Combine(Path.GetTempPath(), "ixdezo-ben-" + Guid.NewGuid().ToString("N") + ".ben");
 
-        public BenTests()
-        {
-            Template.Use("BEN");
-        }
-
-        public void Dispose()
-        {
-            _mains.ForEach(m => m.Dispose());
-            File.Delete(_file);
-        }
+        public BenTests() : base("BEN", "ben") { }
 
         /// <summary>Starts the program as Program.Main does, with or without a file on the command line.</summary>
         private frmMain Start(string file = null)
         {
             string iniPath = Util.Init(file == null ? new string[0] : new[] { file }, Globals.LoadSS, Globals.GetFooter, true);
             var main = new frmMain(iniPath, "ben", typeof(frmModel)) { WebUpdateEnabled = false };
-            _mains.Add(main);
-            main.Show();
-            Ui.Pump();
-            return main;
+            return Show(main);
         }
-
-        private static BaseModelForm Model(frmMain main) => (BaseModelForm)main.MdiChildren.Last();
 
         private static void Select(BaseModelForm model, params string[] runs)
         {

@@ -11,22 +11,10 @@ using Xunit;
 
 namespace Ixdezo.Tests
 {
-    public class IndipayTests : IDisposable
+    public class IndipayTests : ProgramTests
     {
-        private readonly List<frmMain> _mains = new List<frmMain>();
-        private readonly List<string> _messages = new List<string>();
-        private readonly string _file = Path.Combine(Path.GetTempPath(), "ixdezo-indipay-" + Guid.NewGuid().ToString("N") + ".ind");
 
-        public IndipayTests()
-        {
-            Template.Use("INDIPAY");
-        }
-
-        public void Dispose()
-        {
-            _mains.ForEach(m => m.Dispose());
-            File.Delete(_file);
-        }
+        public IndipayTests() : base("INDIPAY", "ind") { }
 
         /// <summary>Starts the program as Program.Main does.</summary>
         private frmMain Start(string file = null)
@@ -35,13 +23,8 @@ namespace Ixdezo.Tests
             var main = new frmMain(commandLine, "ind", typeof(frmModel)) { WebUpdateEnabled = false };
             main.PrintDataRequestFormHandler1 = Program.PrintDataRequestForm1;
             main.PrintDataRequestFormHandler2 = Program.PrintDataRequestForm2;
-            _mains.Add(main);
-            main.Show();
-            Ui.Pump();
-            return main;
+            return Show(main);
         }
-
-        private static BaseModelForm Model(frmMain main) => (BaseModelForm)main.MdiChildren.Last();
 
         private static void EnterCase(BaseModelForm model, string state = "VA", string taxYears = "3")
         {

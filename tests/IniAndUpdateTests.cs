@@ -17,28 +17,23 @@ using Xunit;
 namespace Ixdezo.Tests
 {
     /// <summary>Older INI model files (through the kernel32 stand-in) and Help > Web Update against a local server.</summary>
-    public class IniAndUpdateTests : IDisposable
+    public class IniAndUpdateTests : ProgramTests
     {
-        private readonly List<frmMain> _mains = new List<frmMain>();
-        private readonly List<string> _messages = new List<string>();
-        private readonly string _file = Path.Combine(Path.GetTempPath(), "ixdezo-ini-" + Guid.NewGuid().ToString("N") + ".prj");
         private readonly string _configFile = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).FilePath;
         private readonly string _config;
         private UpdateServer _server;
 
-        public IniAndUpdateTests()
+        public IniAndUpdateTests() : base("PROJECT", "prj")
         {
-            Template.Use("PROJECT");
             _config = File.Exists(_configFile) ? File.ReadAllText(_configFile) : null;
             // The next silent check is due.
             Interaction.SaveSetting(Template.ProductName, "Updates", "Last", "01/01/2000");
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
-            _mains.ForEach(m => m.Dispose());
+            base.Dispose();
             _server?.Dispose();
-            File.Delete(_file);
             if (_config != null) File.WriteAllText(_configFile, _config); else File.Delete(_configFile);
             Reread();
         }
@@ -48,10 +43,7 @@ namespace Ixdezo.Tests
         {
             string commandLine = Util.Init(new string[0], Globals.LoadSS, Globals.GetFooter, true);
             var main = new frmMain(commandLine, Globals.FILE_EXTENSION, typeof(frmModel)) { WebUpdateEnabled = webUpdate };
-            _mains.Add(main);
-            main.Show();
-            Ui.Pump();
-            return main;
+            return Show(main);
         }
 
         /// <summary>Sets the two web update settings in the config file beside the exe, as a user would.</summary>

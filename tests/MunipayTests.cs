@@ -11,11 +11,8 @@ using Xunit;
 
 namespace Ixdezo.Tests
 {
-    public class MunipayTests : IDisposable
+    public class MunipayTests : ProgramTests
     {
-        private readonly List<frmMain> _mains = new List<frmMain>();
-        private readonly List<string> _messages = new List<string>();
-        private readonly string _file = Path.Combine(Path.GetTempPath(), "ixdezo-munipay-" + Guid.NewGuid().ToString("N") + ".mun");
 
         // Demographic rows top to bottom: population, 18+, 65+, below 125% of poverty, median home
         // value, median household income; the left column is the first year, the right the second.
@@ -24,16 +21,7 @@ namespace Ixdezo.Tests
         private static readonly string[] Left = { "10000", "7500", "1500", "1200", "150000", "50000" };
         private static readonly string[] Right = { "11000", "8000", "1800", "1300", "180000", "60,000" };
 
-        public MunipayTests()
-        {
-            Template.Use("MUNIPAY");
-        }
-
-        public void Dispose()
-        {
-            _mains.ForEach(m => m.Dispose());
-            File.Delete(_file);
-        }
+        public MunipayTests() : base("MUNIPAY", "mun") { }
 
         /// <summary>Starts the program as Program.Main does, with or without a file on the command line.</summary>
         private frmMain Start(string file = null)
@@ -41,13 +29,8 @@ namespace Ixdezo.Tests
             string commandLine = Util.Init(file == null ? new string[0] : new[] { file }, Globals.LoadSS, Globals.GetFooter, true);
             var main = new frmMain(commandLine, "mun", typeof(frmModel)) { WebUpdateEnabled = false };
             main.PrintDataRequestFormHandler1 = Program.PrintDataRequestForm;
-            _mains.Add(main);
-            main.Show();
-            Ui.Pump();
-            return main;
+            return Show(main);
         }
-
-        private static BaseModelForm Model(frmMain main) => (BaseModelForm)main.MdiChildren.Last();
 
         private static ListBox Runs(BaseModelForm model) => Ui.Find<ListBox>(model, "lstRuns");
 

@@ -11,34 +11,19 @@ using Xunit;
 
 namespace Ixdezo.Tests
 {
-    public class ProjectTests : IDisposable
+    public class ProjectTests : ProgramTests
     {
-        private readonly List<frmMain> _mains = new List<frmMain>();
-        private readonly List<string> _messages = new List<string>();
-        private readonly string _file = Path.Combine(Path.GetTempPath(), "ixdezo-project-" + Guid.NewGuid().ToString("N") + ".prj");
 
-        public ProjectTests()
-        {
-            Template.Use("PROJECT");
-        }
-
-        public void Dispose()
-        {
-            _mains.ForEach(m => m.Dispose());
-            File.Delete(_file);
-        }
+        public ProjectTests() : base("PROJECT", "prj") { }
 
         /// <summary>Starts the program as Program.Main does, with or without a file on the command line.</summary>
         private frmMain Start(string file = null, params Action<Form>[] dialogs)
         {
             string commandLine = Util.Init(file == null ? new string[0] : new[] { file }, Globals.LoadSS, Globals.GetFooter, true);
             var main = new frmMain(commandLine, Globals.FILE_EXTENSION, typeof(frmModel)) { WebUpdateEnabled = false };
-            _mains.Add(main);
-            Ui.Modal(() => { main.Show(); Ui.Pump(); }, dialogs);
+            Ui.Modal(() => Show(main), dialogs);
             return main;
         }
-
-        private static BaseModelForm Model(frmMain main) => (BaseModelForm)main.MdiChildren.Last();
 
         private static ListBox Runs(BaseModelForm model) => Ui.Find<ListBox>(model, "lstRuns");
 

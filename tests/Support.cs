@@ -157,4 +157,38 @@ namespace Ixdezo.Tests
             _ = Spreadsheet.LoadSS;
         }
     }
+
+    /// <summary>
+    /// What each program's tests share: its template in use, the main windows they start (disposed
+    /// after each test), the messages they record and a model file of their own.
+    /// </summary>
+    public abstract class ProgramTests : IDisposable
+    {
+        protected readonly List<frmMain> _mains = new List<frmMain>();
+        protected readonly List<string> _messages = new List<string>();
+        protected readonly string _file;
+
+        protected ProgramTests(string product, string extension)
+        {
+            Template.Use(product);
+            _file = Path.Combine(Path.GetTempPath(), "ixdezo-" + product.ToLowerInvariant() + "-" + Guid.NewGuid().ToString("N") + "." + extension);
+        }
+
+        public virtual void Dispose()
+        {
+            _mains.ForEach(m => m.Dispose());
+            File.Delete(_file);
+        }
+
+        /// <summary>Shows a started main window as Program.Main does.</summary>
+        protected frmMain Show(frmMain main)
+        {
+            _mains.Add(main);
+            main.Show();
+            Ui.Pump();
+            return main;
+        }
+
+        protected static BaseModelForm Model(frmMain main) => (BaseModelForm)main.MdiChildren.Last();
+    }
 }
