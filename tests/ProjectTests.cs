@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -215,6 +216,47 @@ namespace Ixdezo.Tests
             Assert.True(detail >= 3, "the grid and one detail page per run");
             Assert.Equal("Saved to: " + dump, _messages.Single());
             Assert.True(File.Exists(dump));
+        }
+
+        [Fact]
+        public void PrintInThePreviewGoesToThePrinter()
+        {
+            BaseModelForm model = CaseWithTwoRuns();
+            bool? drawnForPreview = null;
+            Ui.Modal(() => Ui.Click(model, "cmdRun"), f =>
+            {
+                Ui.Modal(() => Ui.Click(f, "cmdPrintSummary"), p =>
+                {
+                    PreviewPages(p);
+                    var document = (PrintDocument)p.GetType().GetProperty("Document").GetValue(p);
+                    document.BeginPrint += (s, e) => drawnForPreview = document.PrintController.IsPreview;
+                    Ui.Modal(() => p.Controls.OfType<ToolStrip>().Single().Items["toolStripButtonPrint"].PerformClick(), d => Ui.Click(d, "OK"));
+                    p.Close();
+                });
+                f.Close();
+            });
+            Assert.False(drawnForPreview);
+        }
+
+        [Fact]
+        public void ExitAfterAPreviewSavesTheRecentFiles()
+        {
+            frmMain main = Start();
+            BaseModelForm model = Model(main);
+            EnterCase(model);
+            AddRun(model, "Run1");
+            EditRun(model, "Run1", FillRun("100000"));
+            Ui.Modal(() => main.mnuSaveAs_Click(null, null), Ui.ChooseFile(_file));
+            Select(model, "Run1");
+            // The preview leaves a hidden printing form open.
+            Ui.Modal(() => Ui.Click(model, "cmdRun"), f =>
+            {
+                Ui.Modal(() => Ui.Click(f, "cmdPrintSummary"), p => { PreviewPages(p); p.Close(); });
+                f.Close();
+            });
+            main.Close();
+            var recent = (ToolStripMenuItem)typeof(frmMain).GetField("mnuMRU_0", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Start());
+            Assert.EndsWith(Path.GetFileName(_file), recent.Text);
         }
 
         [Fact]

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace Ixdezo.Common
@@ -158,7 +159,8 @@ namespace Ixdezo.Common
         private void Form_Closed(object sender, EventArgs e)
         {
             // Closes every other open form before the recent-file list is saved.
-            foreach(Form child in Application.OpenForms)
+            // A copy is walked, as each form closed leaves the collection.
+            foreach(Form child in Application.OpenForms.Cast<Form>().ToArray())
             {
                 if (!(child is frmMain)) { child.Close(); }
             }

@@ -89,6 +89,9 @@ internal class frmPrintPreview : BaseStyleForm
         var dialog = new PrintDialog { Document = Document };
         if (dialog.ShowDialog(this) == DialogResult.OK)
         {
+            // The preview control leaves its own controller on the document; without the standard
+            // one the pages would be drawn into the preview again instead of going to the printer.
+            Document.PrintController = new StandardPrintController();
             Document.Print();
         }
     }
