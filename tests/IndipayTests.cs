@@ -246,6 +246,15 @@ namespace Ixdezo.Tests
         }
 
         [Fact]
+        public void TaxYearTypedAsMoneyIsRefused()
+        {
+            // The tax forms read the year with int.Parse.
+            BaseModelForm model = Model(Start());
+            Ui.Type(model, "txtTaxYear", "$2,019");
+            Assert.Equal("Must be a whole number.", Ui.Error(model, "txtTaxYear"));
+        }
+
+        [Fact]
         public void DataScreensNeedTheCaseFieldsAndLeaveItsChangesToSave()
         {
             BaseModelForm model = Model(Start());

@@ -195,6 +195,25 @@ namespace Ixdezo.Tests
         }
 
         [Fact]
+        public void DemographicDataRefusesACountTypedAsMoney()
+        {
+            BaseModelForm model = Model(Start());
+            EnterCase(model);
+            string money = null, separated = null;
+            EnterDemographics(model, f =>
+            {
+                // The OK check reads the counts with Decimal.Parse, which takes no currency sign.
+                Ui.Type(f, "txtPopulation_1", "$52,000");
+                money = Ui.Error(f, "txtPopulation_1");
+                Ui.Type(f, "txtPopulation_1", "52,000");
+                separated = Ui.Error(f, "txtPopulation_1");
+                Ui.Click(f, "cmdCancel");
+            }, Ui.Answer(_messages, DialogResult.Yes));
+            Assert.Equal("Must be a whole number.", money);
+            Assert.Equal("", separated);
+        }
+
+        [Fact]
         public void RunFormKeepsItsCostsAndTheOrderMovedWithUpAndDown()
         {
             BaseModelForm model = Model(Start());

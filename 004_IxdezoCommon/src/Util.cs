@@ -202,7 +202,11 @@ namespace Ixdezo.Common
             if (percent) text = text.Substring(0, text.Length - format.PercentSymbol.Length);
             bool whole = info.Type == ControlType.Year || info.Type == ControlType.MaskedInput || info.Type == ControlType.INTEGER ||
                          info.Type == ControlType.Integer || info.Type == ControlType.IntegerBox || info.Type == ControlType.LargeNumber;
-            if (!decimal.TryParse(text, NumberStyles.Currency, CultureInfo.CurrentCulture, out decimal value) || (whole && value != decimal.Truncate(value)))
+            // The text must also read as the code behind the box reads it: years and integers with
+            // int.Parse, counts and values with Decimal.Parse. The workbook reads the rest, money too.
+            NumberStyles styles = info.Type == ControlType.Year || info.Type == ControlType.MaskedInput || info.Type == ControlType.Integer ? NumberStyles.Integer :
+                                  info.Type == ControlType.IntegerBox || info.Type == ControlType.DecimalBox ? NumberStyles.Number : NumberStyles.Currency;
+            if (!decimal.TryParse(text, styles, CultureInfo.CurrentCulture, out decimal value) || (whole && value != decimal.Truncate(value)))
                 return whole ? "Must be a whole number." : "Must be a number.";
             if (percent) value /= 100;
             if (!info.AllowNegative && value < 0) return "Must not be negative.";
