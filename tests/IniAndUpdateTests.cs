@@ -76,7 +76,7 @@ namespace Ixdezo.Tests
         }
 
         /// <summary>
-        /// The check runs on a worker thread: waits for the dialogs it opens (or, with none, until the
+        /// The check downloads on a worker thread: waits for the dialogs it opens (or, with none, until the
         /// server was asked and a second more).
         /// </summary>
         private void Check(Action start, params Action<Form>[] dialogs)
@@ -140,9 +140,12 @@ namespace Ixdezo.Tests
 
             string info = null;
             bool link = true;
-            Check(() => main.mnuWebUpdate_Click(null, null), f => { info = Text(f, "lblInfo"); link = Shown(f, "lblURL"); Ui.Click(f, "cmdOK"); });
+            int thread = 0;
+            Check(() => main.mnuWebUpdate_Click(null, null), f => { info = Text(f, "lblInfo"); link = Shown(f, "lblURL"); thread = Environment.CurrentManagedThreadId; Ui.Click(f, "cmdOK"); });
             Assert.Equal("This product is up to date.", info);
             Assert.False(link);
+            // Shown on the program's own thread: Mono's X11 driver fails with windows on others.
+            Assert.Equal(Environment.CurrentManagedThreadId, thread);
         }
 
         [Fact]

@@ -104,7 +104,7 @@ namespace Ixdezo.Common
                 // than one instance checking for updates at the same time
                 UpdateNextCheckDate(1);
                 this.lblInfo.Text = INFO_CHECKING;
-                Task.Run((Action)GetUpdate);
+                GetUpdate();
             }
         }
 
@@ -118,7 +118,7 @@ namespace Ixdezo.Common
                 (DateTime.Now.AddDays(days)).ToString(DATE_FORMAT));
         }
 
-        private async void GetUpdate()
+        private string DownloadUpdate()
         {
             // Before checking for an update, check that the Internet
             // is available by trying to do a name lookup for a website
@@ -147,6 +147,16 @@ namespace Ixdezo.Common
                 catch { }
             }
 
+            return update;
+        }
+
+        /// <summary>
+        /// Downloads on the thread pool and shows the result on the calling (UI) thread: Mono's X11
+        /// driver fails when a window runs on a thread pool thread.
+        /// </summary>
+        private async void GetUpdate()
+        {
+            string update = await Task.Run((Func<string>)DownloadUpdate);
             if (update == INTERNET_UNAVAILABLE)
             {
                 if (!this.IsSilent)
