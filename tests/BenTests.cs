@@ -120,6 +120,30 @@ namespace Ixdezo.Tests
         }
 
         [Fact]
+        public void EnterEditAfterTabbingFromACorrectedDateOpensTheRun()
+        {
+            BaseModelForm model = NewCase(Start(), "Base");
+            Control date = Ui.Find<Control>(model, "txtPenaltyDate");
+            Exception error = null;
+            System.Threading.ThreadExceptionEventHandler record = (s, e) => error = e.Exception;
+            Application.ThreadException += record;
+            try
+            {
+                // Tab from a refused date, then from the corrected one, into the Runs panel.
+                date.Focus();
+                date.Text = "31-Feb-2025";
+                model.SelectNextControl(date, true, true, true, true);
+                date.Text = "15-Mar-2025";
+                model.SelectNextControl(date, true, true, true, true);
+                string title = null;
+                EditRun(model, "Base", f => { title = f.Text; Ui.Click(f, "cmdCancel"); });
+                Assert.Equal("Acme: Base", title);
+            }
+            finally { Application.ThreadException -= record; }
+            Assert.Null(error);
+        }
+
+        [Fact]
         public void RunFormKeepsItsValuesAndOkWithAnEmptyFieldSaysRequired()
         {
             BaseModelForm model = NewCase(Start(), "Run1");

@@ -145,6 +145,20 @@ public class Runs : UserControl
         cmdAdd.Enabled = !string.IsNullOrEmpty(txtRun.Text);
     }
 
+    /// <summary>
+    /// When a box outside this panel refuses to give up the focus, Mono's ContainerControl keeps
+    /// that box as the panel's active control and throws when the panel next gets the focus. The
+    /// panel's first control takes the focus instead, as a Tab into the panel would give it.
+    /// </summary>
+    protected override void WndProc(ref Message m)
+    {
+        const int WM_SETFOCUS = 0x7;
+        if (m.Msg == WM_SETFOCUS && ActiveControl != null && !Contains(ActiveControl))
+            SelectNextControl(null, true, true, true, true);
+        else
+            base.WndProc(ref m);
+    }
+
     protected override void Dispose(bool disposing)
     {
         if (disposing && components != null)
