@@ -241,13 +241,9 @@ namespace Ixdezo.Tests
         [Fact]
         public void ExitAfterAPreviewSavesTheRecentFiles()
         {
-            frmMain main = Start();
-            BaseModelForm model = Model(main);
-            EnterCase(model);
-            AddRun(model, "Run1");
-            EditRun(model, "Run1", FillRun("100000"));
+            BaseModelForm model = CaseWithTwoRuns();
+            var main = (frmMain)model.MdiParent;
             Ui.Modal(() => main.mnuSaveAs_Click(null, null), Ui.ChooseFile(_file));
-            Select(model, "Run1");
             // The preview leaves a hidden printing form open.
             Ui.Modal(() => Ui.Click(model, "cmdRun"), f =>
             {
