@@ -243,6 +243,19 @@ namespace Ixdezo.Tests
                 });
                 Ui.Click(f, "cmdCancel");
             }, Ui.Answer(_messages, DialogResult.Yes));
+
+            // Once the run has options, OK in them closes the run form as well; Cancel leaves it open.
+            EditRun(model, "Base", f =>
+            {
+                FillNonSuperfund(f);
+                Ui.Modal(() => Ui.Click(f, "cmdOptions"), o => { Ui.Type(o, "txtDiscountRate", "0.08"); Ui.Click(o, "cmdOK"); });
+            });
+            EditRun(model, "Base", f =>
+            {
+                Ui.Modal(() => Ui.Click(f, "cmdOptions"), o => Ui.Click(o, "cmdCancel"));
+                Assert.True(f.Visible);
+                Ui.Click(f, "cmdCancel");
+            });
         }
 
         [Fact]

@@ -366,11 +366,17 @@ namespace Ixdezo.Tests
                 Assert.Equal("", Ui.Error(o, "txtInput_3"));
                 Ui.Click(o, "cmdOK");
             }));
-            EditRun(model, "Run1", f => Ui.Modal(() => Ui.Click(f, "cmdOptions"), o =>
+            // Cancelled, the options leave the run form open.
+            EditRun(model, "Run1", f =>
             {
-                Assert.Equal(new[] { "0.07", "30" }, new[] { Box(o, 0).Text, Box(o, 3).Text });
-                Ui.Click(o, "cmdOK");
-            }));
+                Ui.Modal(() => Ui.Click(f, "cmdOptions"), o =>
+                {
+                    Assert.Equal(new[] { "0.07", "30" }, new[] { Box(o, 0).Text, Box(o, 3).Text });
+                    Ui.Click(o, "cmdCancel");
+                });
+                Assert.True(f.Visible);
+                Ui.Click(f, "cmdCancel");
+            });
         }
 
         [Fact]

@@ -273,6 +273,18 @@ namespace Ixdezo.Tests
         }
 
         [Fact]
+        public void CancelledOptionsLeaveTheRunFormOpen()
+        {
+            BaseModelForm model = CaseWithTwoRuns();
+            EditRun(model, "Run2", f =>
+            {
+                Ui.Modal(() => Ui.Click(f, "cmdOptions"), o => Ui.Click(o, "cmdCancel"));
+                Assert.True(f.Visible);
+                Ui.Click(f, "cmdCancel");
+            });
+        }
+
+        [Fact]
         public void CalculateShowsEachRunsResultsFromTheTemplatesFormulas()
         {
             BaseModelForm model = CaseWithTwoRuns();

@@ -64,14 +64,14 @@ namespace Ixdezo.Munipay
                     {
                         _colMain[Constants.RUNS_SEC][(Section)_run].Remove(Globals.OPTIONS_SEC);
                         _colMain[Constants.RUNS_SEC][(Section)_run].Add(Globals.OPTIONS_SEC, tmpIni[Constants.RUNS_SEC][(Section)_run][Globals.OPTIONS_SEC]);
-                    }
-                }
 
-                // This check sits outside the DialogResult test, so the OK handler also runs after
-                // a cancelled options dialog whenever the run already has options.
-                if (_colMain[Constants.RUNS_SEC][(Section)_run][Globals.OPTIONS_SEC].Count > 0)
-                {
-                    cmdOK_Click(null, null);
+                        // Only an accepted options dialog goes on to the OK handler, once the run
+                        // has options.
+                        if (_colMain[Constants.RUNS_SEC][(Section)_run][Globals.OPTIONS_SEC].Count > 0)
+                        {
+                            cmdOK_Click(null, null);
+                        }
+                    }
                 }
             }
         }

@@ -46,11 +46,11 @@ namespace Ixdezo.Indipay
                 {
                     _colMain[Constants.RUNS_SEC][(Section)_run].Remove(Globals.OPTIONS_SEC);
                     _colMain[Constants.RUNS_SEC][(Section)_run].Add(Globals.OPTIONS_SEC, colRun[Constants.RUNS_SEC][(Section)_run][Globals.OPTIONS_SEC]);
+                    // Once the run has any options, OK goes straight on to the OK handler.
+                    if (_colMain[Constants.RUNS_SEC][(Section)_run][Globals.OPTIONS_SEC].Count > 0)
+                        cmdOK_Click(null, null);
                 }
             }
-            // Whenever the run has any options, this goes straight on to the OK handler.
-            if (_colMain[Constants.RUNS_SEC][(Section)_run][Globals.OPTIONS_SEC].Count > 0)
-                cmdOK_Click(null, null);
         }
 
         protected override void Dispose(bool disposing)
