@@ -92,6 +92,7 @@ namespace Ixdezo.Tests
                 {
                     Ui.Type(o, "txtUsefulLife", "20");
                     Ui.Modal(() => Ui.Click(o, "cmdSpecific"), s => Ui.Click(s, "cmdOK"), Ui.Answer(_messages, DialogResult.Yes));
+                    Ui.Click(o, "cmdOK");
                 });
             });
             Ui.Modal(() => main.mnuSaveAs_Click(null, null), Ui.ChooseFile(_file));
@@ -112,10 +113,16 @@ namespace Ixdezo.Tests
                     Ui.Modal(() => Ui.Click(o, "cmdSpecific"), s =>
                     {
                         Assert.Equal("01-Mar-2022", Ui.Find<Control>(s, "txtCostDate_1").Text);
+                        Assert.Equal("$100,000", Ui.Find<Control>(s, "txtOriginalCost_0").Text);
+                        Assert.True(Number(s, "txtCostIndex_2") > Number(s, "txtCostIndex_0"));
                         Assert.True(Number(s, "txtCost_0") > 100000);
                         Ui.Click(s, "cmdCancel");
                     });
+                    Ui.Click(o, "cmdCancel");
                 });
+                // Cancelled, the options leave the run form open.
+                Assert.True(f.Visible);
+                Ui.Click(f, "cmdCancel");
             });
         }
 
@@ -217,24 +224,27 @@ namespace Ixdezo.Tests
             EditRun(model, "Run1", f =>
             {
                 FillRun(f);
-                // frmOptions closes itself once frmSpecific is done, whether it was saved or not.
-                Ui.Modal(() => Ui.Click(f, "cmdOptions"), o => Ui.Modal(() => Ui.Click(o, "cmdSpecific"), s =>
+                Ui.Modal(() => Ui.Click(f, "cmdOptions"), o =>
                 {
-                    Assert.Equal("Run1: Specific Cost Estimates", s.Text);
-                    Assert.Equal("15-Jun-2019", Ui.Find<Control>(s, "txtCostDate_0").Text);
-                    Assert.Equal("01-Mar-2022", Ui.Find<Control>(s, "txtCostDate_1").Text);
-                    Assert.Equal("$100,000", Ui.Find<Control>(s, "txtOriginalCost_1").Text);
-                    Assert.Equal("$20,000", Ui.Find<Control>(s, "txtOriginalCost_2").Text);
-                    double[] index = Enumerable.Range(0, 4).Select(i => Number(s, "txtCostIndex_" + i)).ToArray();
-                    // The same index at the estimate date, a later (higher) one at each installation date.
-                    Assert.Equal(index[0], index[1]);
-                    Assert.True(index[0] < index[2] && index[2] < index[3]);
-                    Assert.Equal(Math.Round(100000 / index[0] * index[2], 2), Number(s, "txtCost_0"), 2);
-                    Assert.Equal(Math.Round(100000 / index[1] * index[3], 2), Number(s, "txtCost_1"), 2);
-                    Ui.Click(s, "cmdOK");
-                    Assert.True(s.Visible);
-                    Ui.Click(s, "cmdCancel");
-                }, Ui.Answer(_messages, DialogResult.No)));
+                    Ui.Modal(() => Ui.Click(o, "cmdSpecific"), s =>
+                    {
+                        Assert.Equal("Run1: Specific Cost Estimates", s.Text);
+                        Assert.Equal("15-Jun-2019", Ui.Find<Control>(s, "txtCostDate_0").Text);
+                        Assert.Equal("01-Mar-2022", Ui.Find<Control>(s, "txtCostDate_1").Text);
+                        Assert.Equal("$100,000", Ui.Find<Control>(s, "txtOriginalCost_1").Text);
+                        Assert.Equal("$20,000", Ui.Find<Control>(s, "txtOriginalCost_2").Text);
+                        double[] index = Enumerable.Range(0, 4).Select(i => Number(s, "txtCostIndex_" + i)).ToArray();
+                        // The same index at the estimate date, a later (higher) one at each installation date.
+                        Assert.Equal(index[0], index[1]);
+                        Assert.True(index[0] < index[2] && index[2] < index[3]);
+                        Assert.Equal(Math.Round(100000 / index[0] * index[2], 2), Number(s, "txtCost_0"), 2);
+                        Assert.Equal(Math.Round(100000 / index[1] * index[3], 2), Number(s, "txtCost_1"), 2);
+                        Ui.Click(s, "cmdOK");
+                        Assert.True(s.Visible);
+                        Ui.Click(s, "cmdCancel");
+                    }, Ui.Answer(_messages, DialogResult.No));
+                    Ui.Click(o, "cmdCancel");
+                });
                 Ui.Modal(() => Ui.Click(f, "cmdOptions"), o =>
                 {
                     Assert.True(Ui.Find<ComboBox>(o, "cboCostIndex_0").Enabled);
@@ -243,6 +253,9 @@ namespace Ixdezo.Tests
                         Ui.Type(s, "txtCost_0", "150000");
                         Ui.Click(s, "cmdOK");
                     }, Ui.Answer(_messages, DialogResult.Yes));
+                    // The saved estimate locks the indices at once.
+                    Assert.False(Ui.Find<ComboBox>(o, "cboCostIndex_0").Enabled);
+                    Ui.Click(o, "cmdOK");
                 });
                 Ui.Modal(() => Ui.Click(f, "cmdOptions"), o =>
                 {

@@ -87,10 +87,9 @@ namespace Ixdezo.Ben
                 }
             }
 
-            // Runs the OK handler after the specific-cost dialog closes, whether accepted or
-            // cancelled, but only when this run's options section already holds entries.
-            if (_colMain[Constants.RUNS_SEC][(Section)_run][Globals.OPTIONS_SEC].Count > 0)
-                cmdOK_Click(null, null);
+            // A saved specific cost estimate locks the same controls as it does on load.
+            if (_colMain[Constants.RUNS_SEC][(Section)_run][Globals.SPECIFIC_SEC].Count > 0)
+                DisableControls();
         }
     }
 }

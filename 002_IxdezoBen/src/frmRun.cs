@@ -82,10 +82,10 @@ namespace Ixdezo.Ben
                     colRun.Add(Globals.OPTIONS_SEC, tmpIni[Constants.RUNS_SEC][(Section)_run][Globals.OPTIONS_SEC]);
                     colRun.Remove(Globals.SPECIFIC_SEC);
                     colRun.Add(Globals.SPECIFIC_SEC, tmpIni[Constants.RUNS_SEC][(Section)_run][Globals.SPECIFIC_SEC]);
+                    if (_colMain[Constants.RUNS_SEC][(Section)_run][Globals.OPTIONS_SEC].Count > 0)
+                        cmdOK_Click(null, null);
                 }
             }
-            if (_colMain[Constants.RUNS_SEC][(Section)_run][Globals.OPTIONS_SEC].Count > 0)
-                cmdOK_Click(null, null);
         }
 
         private void cmdStatute_Click(object sender, EventArgs e)

@@ -100,29 +100,29 @@ namespace Ixdezo.Ben
 
 			IniTree colRun = _colMain[Constants.RUNS_SEC][(Section)_run][Constants.RUN_SEC];
 
-			// Defaults are filled only when the run's specific section has no entries yet.
-			// Otherwise these fields keep whatever they already hold.
+			// The same original cost is shown under both on-time and delayed. "C0" rounds to
+			// whole currency units, so 1234567.8 shows as $1,234,568 under en-US.
+			txtOriginalCost_0.Text = decimal.Parse(colRun["CI_Cost"]).ToString("C0");
+			txtOriginalCost_1.Text = txtOriginalCost_0.Text;
+			txtOriginalCost_2.Text = decimal.Parse(colRun["OT_Cost"]).ToString("C0");
+			txtOriginalCost_3.Text = txtOriginalCost_2.Text;
+
+			txtCostIndex_0.Text = Ixdezo.Common.Spreadsheet.Instance["Input", "B34"];
+			// Both columns share the original-date index, but the specific-date index differs
+			// per column (column B vs C).
+			txtCostIndex_1.Text = txtCostIndex_0.Text;
+			txtCostIndex_2.Text = Ixdezo.Common.Spreadsheet.Instance["SpecCost", "B7"];
+			txtCostIndex_3.Text = Ixdezo.Common.Spreadsheet.Instance["SpecCost", "C7"];
+
+			txtCostIndex_4.Text = Ixdezo.Common.Spreadsheet.Instance["Input", "B42"];
+			txtCostIndex_5.Text = txtCostIndex_4.Text;
+			txtCostIndex_6.Text = Ixdezo.Common.Spreadsheet.Instance["SpecCost", "B10"];
+			txtCostIndex_7.Text = Ixdezo.Common.Spreadsheet.Instance["SpecCost", "C10"];
+
+			// The specific estimates are filled only when the run's specific section has no
+			// entries yet. Otherwise they keep the saved values they are bound to.
 			if (_colMain[Constants.RUNS_SEC][(Section)_run][Globals.SPECIFIC_SEC].Count == 0)
 			{
-				// The same original cost is shown under both on-time and delayed. "C0" rounds to
-				// whole currency units, so 1234567.8 shows as $1,234,568 under en-US.
-				txtOriginalCost_0.Text = decimal.Parse(colRun["CI_Cost"]).ToString("C0");
-				txtOriginalCost_1.Text = txtOriginalCost_0.Text;
-				txtOriginalCost_2.Text = decimal.Parse(colRun["OT_Cost"]).ToString("C0");
-				txtOriginalCost_3.Text = txtOriginalCost_2.Text;
-
-				txtCostIndex_0.Text = Ixdezo.Common.Spreadsheet.Instance["Input", "B34"];
-				// Both columns share the original-date index, but the specific-date index differs
-				// per column (column B vs C).
-				txtCostIndex_1.Text = txtCostIndex_0.Text;
-				txtCostIndex_2.Text = Ixdezo.Common.Spreadsheet.Instance["SpecCost", "B7"];
-				txtCostIndex_3.Text = Ixdezo.Common.Spreadsheet.Instance["SpecCost", "C7"];
-
-				txtCostIndex_4.Text = Ixdezo.Common.Spreadsheet.Instance["Input", "B42"];
-				txtCostIndex_5.Text = txtCostIndex_4.Text;
-				txtCostIndex_6.Text = Ixdezo.Common.Spreadsheet.Instance["SpecCost", "B10"];
-				txtCostIndex_7.Text = Ixdezo.Common.Spreadsheet.Instance["SpecCost", "C10"];
-
 				// Parsing through decimal normalizes the cell text before binding. It throws if
 				// the cell is not numeric.
 				Util.SetBoundValue(txtCost_0, decimal.Parse(Ixdezo.Common.Spreadsheet.Instance["SpecCost", "B8"]).ToString());
