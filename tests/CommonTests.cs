@@ -30,6 +30,7 @@ namespace Ixdezo.Tests
 
             var read = new IniTree(true);
             read.ReadFile(file);
+            Assert.False(read.IsDirty);
             Assert.Equal("Acme & Sons", read[Constants.CASE_SEC]["Case_Name"]);
             Assert.False(read[Constants.CASE_SEC].IsVector);
             Assert.True(read[Constants.RUNS_SEC][(Section)"Base"].IsVector);

@@ -1,12 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Ixdezo.Common;
@@ -21,6 +23,7 @@ namespace Ixdezo.Tests
     {
         private readonly string _configFile = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).FilePath;
         private readonly string _config;
+        private readonly CultureInfo _culture = Thread.CurrentThread.CurrentCulture;
         private UpdateServer _server;
 
         public IniAndUpdateTests() : base("PROJECT", "prj")
@@ -33,6 +36,7 @@ namespace Ixdezo.Tests
         public override void Dispose()
         {
             base.Dispose();
+            Thread.CurrentThread.CurrentCulture = _culture;
             _server?.Dispose();
             if (_config != null) File.WriteAllText(_configFile, _config); else File.Delete(_configFile);
             Reread();
@@ -151,6 +155,8 @@ namespace Ixdezo.Tests
         [Fact]
         public void NewerVersionShowsTheLinkAndRemindDaysMoveTheNextCheck()
         {
+            // A culture whose dates are not written with slashes.
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
             Serve("99.0");
             string info = null, url = null;
             bool remind = false;
@@ -165,7 +171,7 @@ namespace Ixdezo.Tests
             Assert.Equal("Click on the link below to install the latest product updates:", info);
             Assert.Equal("http://127.0.0.1/latest", url);
             Assert.True(remind);
-            Assert.Equal(DateTime.Now.AddDays(3).ToString("MM/dd/yyyy"), NextCheck());
+            Assert.Equal(DateTime.Now.AddDays(3).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture), NextCheck());
 
             // Not due yet: the next start does not check.
             Check(() => Start(webUpdate: true));

@@ -306,6 +306,25 @@ namespace Ixdezo.Tests
         }
 
         [Fact]
+        public void FailedSaveKeepsTheSavedFileAndTheCaseChanged()
+        {
+            frmMain main = Start();
+            BaseModelForm model = Model(main);
+            EnterCase(model);
+            Ui.Modal(() => main.mnuSaveAs_Click(null, null), Ui.ChooseFile(_file));
+            string saved = File.ReadAllText(_file);
+
+            // A pasted control character cannot be written to the XML file.
+            Ui.Type(model, "txtCase", "Acme\u0001");
+            Ui.Modal(() => main.mnuSave_Click(null, null), Ui.Answer(_messages));
+            Assert.StartsWith("Unable to save file: " + _file, _messages.Single());
+            Assert.Equal(saved, File.ReadAllText(_file));
+            Ui.Modal(() => model.Close(), Ui.Answer(_messages, DialogResult.Cancel));
+            Assert.Equal("Do you want to save changes you made to " + Path.GetFileName(_file) + "?", _messages[1]);
+            File.Delete(_file + ".tmp");
+        }
+
+        [Fact]
         public void MissingFileIsReportedAndClosingAChangedCaseAsks()
         {
             string missing = Path.Combine(Path.GetTempPath(), "no-such-case.prj");

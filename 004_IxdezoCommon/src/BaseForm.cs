@@ -352,12 +352,13 @@ namespace Ixdezo.Common
                                 EventHandler focusCurrency = (object s, EventArgs e) =>
                                 {
                                     Control c = (Control)s;
-                                    string text = c.Text;
+                                    string text = colSec[bindingField];
                                     if (!string.IsNullOrEmpty(text) && decimal.TryParse(text, System.Globalization.NumberStyles.Currency, null, out var value))
                                     {
-                                        // On entry the formatted text becomes a plain number.
-                                        // SuspendBinding keeps this display-only change from
-                                        // reaching the store.
+                                        // On entry the formatted text becomes the stored number,
+                                        // with all its decimals, so leaving writes back the same
+                                        // value. SuspendBinding keeps this display-only change
+                                        // from reaching the store.
                                         using (new SuspendBinding(c))
                                         {
                                             c.Text = value.ToString();
@@ -393,9 +394,9 @@ namespace Ixdezo.Common
                                 {
                                     var c = (Control)s;
                                     var text = c.Text;
-                                    // The conversion back divides by 100, so "12.5%" is edited as
-                                    // 0.125. Text without the percent symbol is treated as already
-                                    // a fraction.
+                                    // "12.5%" is edited as the stored fraction, 0.125, with all its
+                                    // decimals. Text without the percent symbol is treated as
+                                    // already a fraction.
                                     if (text.Contains(System.Globalization.CultureInfo.CurrentCulture.NumberFormat.PercentSymbol))
                                     {
                                         text = text.Replace(System.Globalization.CultureInfo.CurrentCulture.NumberFormat.PercentSymbol, null);
@@ -403,7 +404,7 @@ namespace Ixdezo.Common
                                         {
                                             using (new SuspendBinding(c))
                                             {
-                                                c.Text = (value / 100).ToString();
+                                                c.Text = colSec[bindingField];
                                             }
                                         }
                                     }

@@ -123,7 +123,7 @@ namespace Ixdezo.Common
                     Control control = Controls.Cast<Control>()
                         .Where(c => c.TabIndex > _view.TabIndex)
                         .OrderBy(c => c.TabIndex).FirstOrDefault();
-                    control.Select();
+                    control?.Select();
                 }
             }
         }

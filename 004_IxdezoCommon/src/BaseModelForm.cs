@@ -276,13 +276,15 @@ namespace Ixdezo.Common
                 // The file is always stamped with this program's version, so ReadFile on this
                 // build accepts it.
                 _colMain[Constants.CASE_SEC].SetValue("File_Version", _fileVersion);
-                _colMain.IsDirty = false;
                 try
                 {
-                    // File.Delete does not throw when the file does not exist, so a new path is
-                    // fine.
+                    // Written beside the file first, so a failed write leaves the saved case as it
+                    // was. File.Delete does not throw when the file does not exist, so a new path
+                    // is fine. The case counts as saved only once the file is in place.
+                    _colMain.WriteFile(File + ".tmp");
                     System.IO.File.Delete(File);
-                    _colMain.WriteFile(File);
+                    System.IO.File.Move(File + ".tmp", File);
+                    _colMain.IsDirty = false;
                     success = true;
                 }
                 catch (Exception ex)

@@ -293,12 +293,14 @@ namespace Ixdezo.Common {
             XmlReaderSettings settings = new XmlReaderSettings {
                 IgnoreWhitespace = true
             };
-            XmlReader reader = XmlReader.Create(file, settings);
+            using XmlReader reader = XmlReader.Create(file, settings);
             // Skips the declaration and goes to the root SECTION. The root itself is read into
             // this tree, so its Name and Vector attributes are not checked.
             reader.ReadToFollowing(SECTION_ELEMENT);
             ReadFileXml(reader.ReadSubtree());
             reader.Close();
+            // A freshly loaded tree counts as unmodified, as after reading an INI file.
+            IsDirty = false;
         }
         IniTree ReadFileXml(XmlReader reader) {
             // Steps onto the subtree's opening element so that the loops below read only its
@@ -332,7 +334,7 @@ namespace Ixdezo.Common {
             XmlWriterSettings settings = new XmlWriterSettings {
                 Indent = true
             };
-            XmlWriter writer = XmlWriter.Create(file, settings);
+            using XmlWriter writer = XmlWriter.Create(file, settings);
             // The root is always written as a vector section named MAIN. This matches what
             // ReadFileXml expects, but it assumes the tree being saved is itself a vector.
             writer.WriteStartElement(SECTION_ELEMENT);

@@ -36,6 +36,7 @@ namespace Ixdezo.Common
                             // after "...". If even the file name alone is longer, the tail from
                             // this backslash is used.
                             result = start == 0 ? "..." + _items[index].Substring(i) : "..." + _items[index].Substring(start);
+                            break;
                         }
                         else
                         {

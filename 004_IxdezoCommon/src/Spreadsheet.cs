@@ -282,7 +282,7 @@ namespace Ixdezo.Common
       if (heightTruncated)
       {
         form.Height = Screen.PrimaryScreen.WorkingArea.Height - form.Top;
-        ssInput.Height = form.Height - ssInput.Top - 12 -
+        ssInput.Height = form.Height - ssInput.Top - ssInput.Margin.Top - ssInput.Margin.Bottom - 12 -
                          ctrlBottom.Height - Util.WindowHeightExtra;
       }
 
@@ -353,7 +353,7 @@ namespace Ixdezo.Common
             "TRUE,FALSE",
             null);
         else
-          if (cell.NumberFormat.IndexOf('.') == -1)
+          if (cell.NumberFormat.IndexOf('.') == -1 && cell.NumberFormatType != NumberFormatType.Percent)
             vld.Add(
               ValidationType.Whole,
               ValidationAlertStyle.Stop,
@@ -449,7 +449,7 @@ namespace Ixdezo.Common
           left, top, SS_CHECK_BOX_SIZE_WIDTH, SS_CHECK_BOX_SIZE_HEIGHT);
         shape.Fill.ForeColor.RGB = SpreadsheetGear.SystemColors.Window;
         shape.Fill.Visible = true;
-        shape.ControlFormat.Value = cell.Value == null ? 0 : (double)cell.Value;
+        shape.ControlFormat.Value = cell.Value == null ? 0 : Convert.ToDouble(cell.Value);
         shape.ControlFormat.LinkedCell = cell.Address;
         shape.TextFrame.Characters.Text = null;
         // The cell's own value is drawn in the background colour, so only the box shows.

@@ -58,7 +58,7 @@ namespace Ixdezo.Common
             {
                 mnuAbout.Visible = value;
                 // The separator shows and hides together with About.
-                mnuAboutSeparator.Visible = mnuAbout.Visible;
+                mnuAboutSeparator.Visible = value;
             }
         }
 

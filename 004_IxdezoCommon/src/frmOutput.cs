@@ -341,6 +341,8 @@ public partial class frmOutput : BaseForm
         text = Regex.Replace(text, ">=[a-zA-Z0-9]+<", this.GetCellValue,
           RegexOptions.None);
         file = Path.ChangeExtension(Path.GetTempFileName(), "html");
+        // Only the .html name is used; the empty file GetTempFileName made goes.
+        File.Delete(Path.ChangeExtension(file, "tmp"));
         File.WriteAllText(file, text);
         Process.Start(new ProcessStartInfo(file) { UseShellExecute = true });
       }

@@ -115,7 +115,7 @@ namespace Ixdezo.Common
         private void UpdateNextCheckDate(int days)
         {
             Microsoft.VisualBasic.Interaction.SaveSetting(Application.ProductName, UPDATES_SECTION, LAST_UPDATE_CHECK_KEY,
-                (DateTime.Now.AddDays(days)).ToString(DATE_FORMAT));
+                (DateTime.Now.AddDays(days)).ToString(DATE_FORMAT, new System.Globalization.CultureInfo("en-US")));
         }
 
         private string DownloadUpdate()
@@ -180,8 +180,8 @@ namespace Ixdezo.Common
                 // Write the received file to disk and then read it
                 string tempFile = System.IO.Path.GetTempFileName();
                 System.IO.File.WriteAllText(tempFile, update);
-                ini.ReadFile(tempFile);
-                System.IO.File.Delete(tempFile);
+                try { ini.ReadFile(tempFile); }
+                finally { System.IO.File.Delete(tempFile); }
 
                 string version = ini[Application.ProductName + "1"];
                 url = ini["URL"];
