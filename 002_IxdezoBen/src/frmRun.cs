@@ -82,7 +82,7 @@ namespace Ixdezo.Ben
                     colRun.Add(Globals.OPTIONS_SEC, tmpIni[Constants.RUNS_SEC][(Section)_run][Globals.OPTIONS_SEC]);
                     colRun.Remove(Globals.SPECIFIC_SEC);
                     colRun.Add(Globals.SPECIFIC_SEC, tmpIni[Constants.RUNS_SEC][(Section)_run][Globals.SPECIFIC_SEC]);
-                    if (_colMain[Constants.RUNS_SEC][(Section)_run][Globals.OPTIONS_SEC].Count > 0)
+                    if (colRun[Globals.OPTIONS_SEC].Count > 0)
                         cmdOK_Click(null, null);
                 }
             }

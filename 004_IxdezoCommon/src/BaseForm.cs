@@ -400,7 +400,7 @@ namespace Ixdezo.Common
                                     if (text.Contains(System.Globalization.CultureInfo.CurrentCulture.NumberFormat.PercentSymbol))
                                     {
                                         text = text.Replace(System.Globalization.CultureInfo.CurrentCulture.NumberFormat.PercentSymbol, null);
-                                        if (!string.IsNullOrEmpty(text) && decimal.TryParse(text, out var value))
+                                        if (!string.IsNullOrEmpty(text) && decimal.TryParse(text, out _))
                                         {
                                             using (new SuspendBinding(c))
                                             {
