@@ -1,6 +1,6 @@
 /*
  * Stand-in for kernel32's GetPrivateProfileStringA, which Mono does not provide on Linux.
- * IniTree (004_IxdezoCommon/src/IniTree.cs) reads INI files through it: older model files and the
+ * IniTree (Ixdezo.Common/src/IniTree.cs) reads INI files through it: older model files and the
  * downloaded Updates.ini. The build compiles this file into libkernel32-ini.so, and
  * Ixdezo.Common.dll.config maps kernel32.dll to it. Only the Windows behaviour IniTree relies on:
  * - a null key copies every key name of the section, each ending in a NUL, the list ending in a
