@@ -40,21 +40,21 @@ namespace Ixdezo.Common {
 
             base.OnPaint(e);
             GroupBoxRenderer.DrawParentBackground(e.Graphics, this.ClientRectangle, this);
-            var spb = this.ClientRectangle;
+            var titleBand = this.ClientRectangle;
 
             using (var path = this.GetRoundRectangle(this.ClientRectangle, this.Radius)) {
                 e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
                 // The title band spans the full width and is as tall as the bold title font plus
                 // the top and bottom padding.
-                spb = new Rectangle(0, 0, spb.Width, TitleFont.Height + this.Padding.Bottom + this.Padding.Top);
-                var rfs = e.Graphics.ClipBounds;
+                titleBand = new Rectangle(0, 0, titleBand.Width, TitleFont.Height + this.Padding.Bottom + this.Padding.Top);
+                var previousClip = e.Graphics.ClipBounds;
                 // Clipping to the title band keeps the title text out of the body; the previous
                 // clip is restored right after drawing.
-                e.Graphics.SetClip(spb);
+                e.Graphics.SetClip(titleBand);
 
                 // The title is always drawn in upper case, whatever case the Text property holds.
-                TextRenderer.DrawText(e.Graphics, this.Text.ToUpper(), TitleFont, spb, TitleForeColor, TextFormatFlags.Default);
-                e.Graphics.SetClip(rfs);
+                TextRenderer.DrawText(e.Graphics, this.Text.ToUpper(), TitleFont, titleBand, TitleForeColor, TextFormatFlags.Default);
+                e.Graphics.SetClip(previousClip);
             }
         }
 
@@ -103,7 +103,7 @@ namespace Ixdezo.Common {
                 // The house style is applied before the control joins the collection, so every
                 // added control gets it.
                 Util.ApplyStyle(value);
-                base.Add((Control)value);
+                base.Add(value);
             }
         }
     }

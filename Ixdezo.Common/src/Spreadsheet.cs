@@ -83,7 +83,7 @@ namespace Ixdezo.Common
 
     public string this[string sheet, string cell]
     {
-      get => ((object)_workbook.Worksheets[sheet].Cells[cell].Value).ToString();
+      get => _workbook.Worksheets[sheet].Cells[cell].Value.ToString();
       set
       {
         // Assigning null leaves the cell unchanged.
@@ -93,7 +93,7 @@ namespace Ixdezo.Common
 
     public string this[string sheet, int row, int col]
     {
-      get => ((object)_workbook.Worksheets[sheet].Cells[row, col].Value).ToString();
+      get => _workbook.Worksheets[sheet].Cells[row, col].Value.ToString();
       set
       {
         if (value != null) _workbook.Worksheets[sheet].Cells[row, col].Value = value;
