@@ -158,8 +158,7 @@ namespace Ixdezo.Common
         /// </summary>
         private void BaseForm_KeyDown(object sender, KeyEventArgs e)
         {
-            Control ac = ActiveControl;
-            ComboBox cbo = ac as ComboBox;
+            ComboBox cbo = ActiveControl as ComboBox;
             if (cbo != null)
             {
                 if (!cbo.DroppedDown && (e.KeyCode == Keys.Enter || e.KeyCode == Keys.Space))  // enter or space keys should open dropdown, alphanumeric keys should not
@@ -192,8 +191,7 @@ namespace Ixdezo.Common
         /// </summary>
         private void BaseForm_KeyPress(object sender, KeyPressEventArgs e)
         {
-            Control ac = ActiveControl;
-            if (ac is ComboBox && _forcedDropDown)
+            if (ActiveControl is ComboBox && _forcedDropDown)
             {
                 _forcedDropDown = false;
                 e.Handled = true;
@@ -587,7 +585,7 @@ namespace Ixdezo.Common
             // instead of being flagged.
             if (ctrl.Enabled && ctrl.DataBindings.Count > 0 && !(ctrl is ListBox) && string.IsNullOrEmpty(Util.GetBoundValue(ctrl)))  // ListBox complex bindings not handled yet
             {
-                if (ctrl is CheckBox cb) Util.SetBoundValue(ctrl, "0");
+                if (ctrl is CheckBox) Util.SetBoundValue(ctrl, "0");
                 else
                 {
                     Util.SetErrorCustom(((BaseForm)ctrl.FindForm()).ErrorProvider, ctrl, "Required");

@@ -276,7 +276,7 @@ namespace Ixdezo.Common
             cdFileOpen.CheckPathExists = true;
             // Clearing the name first leaves it empty when the dialog is cancelled, so the check
             // below skips opening.
-            cdFileOpen.FileName = ("");
+            cdFileOpen.FileName = "";
 
             cdFileOpen.ShowDialog(this);
             if (!String.IsNullOrEmpty(cdFileOpen.FileName))
@@ -361,10 +361,10 @@ namespace Ixdezo.Common
             var model = (BaseModelForm)ActiveMdiChild;
             cdFileSave.Title = "Save As";
             cdFileSave.OverwritePrompt = true;
-            cdFileSave.FileName = (model.File);
+            cdFileSave.FileName = model.File;
             if (cdFileSave.ShowDialog(this) == DialogResult.OK)
             {
-                model.File = (cdFileSave.FileName);
+                model.File = cdFileSave.FileName;
                 mnuSave_Click(null, null);
             }
         }
@@ -388,16 +388,16 @@ namespace Ixdezo.Common
         {
             switch (((ToolStripItem)sender).ToolTipText)
             {
-                case ("New"):
+                case "New":
                     mnuNew_Click(null, null);
                     break;
-                case ("Open"):
+                case "Open":
                     mnuOpen_Click(null, null);
                     break;
-                case ("Save"):
+                case "Save":
                     mnuSave_Click(null, null);
                     break;
-                case ("Help"):
+                case "Help":
                     mnuHelpTopics_Click(null, null);
                     break;
             }

@@ -102,8 +102,8 @@ public partial class frmOutput : BaseForm
 
   private void cmdMore_Click(object sender, EventArgs e)
   {
-    using var tmp = new frmOutput(_colMain, _outputSpec, _outputIndex + 1, _runNames);
-    tmp.ShowDialog(this);
+    using var frm = new frmOutput(_colMain, _outputSpec, _outputIndex + 1, _runNames);
+    frm.ShowDialog(this);
   }
 
   private void frmOutput_KeyPress(object sender, KeyPressEventArgs e)
@@ -144,12 +144,11 @@ public partial class frmOutput : BaseForm
 
   private SpreadsheetGear.PageOrientation GetOrientation(PrintType printType)
   {
-    var orientation = printType == PrintType.Summary
+    return printType == PrintType.Summary
       ? SpreadsheetGear.PageOrientation.Portrait
       : OutputSpec.UsePortraitForDetailPrint
         ? SpreadsheetGear.PageOrientation.Portrait
         : SpreadsheetGear.PageOrientation.Landscape;
-    return orientation;
   }
 
   private void frmOutput_Resize(object sender, EventArgs e)
@@ -287,7 +286,7 @@ public partial class frmOutput : BaseForm
         // Get regions from the spreadsheet
         var summaryRange = Spreadsheet.Instance["Read", OutputSpec.SummaryRegion];
         Spreadsheet.Instance.TransferCellRangeColumn("Print", summaryRange, ssOutput,
-          $"{(char)(65 + col)}1", 1);
+          $"{(char)('A' + col)}1", 1);
       }
     }
     else
@@ -311,7 +310,7 @@ public partial class frmOutput : BaseForm
     // Column A holds the labels and each run takes one column after it, so 3 runs give
     // "A1:D<rows>". Only single-letter columns are produced.
     ssOutput.DisplayReference =
-      $"A1:{(char)(65 + this._runNames.Length)}{range.RowCount}";
+      $"A1:{(char)('A' + this._runNames.Length)}{range.RowCount}";
   }
 
   private void SetupGridSingleRun()
@@ -319,8 +318,8 @@ public partial class frmOutput : BaseForm
     var summaryRangeString = Spreadsheet.Instance["Read", OutputSpec.SummaryRegion];
     var range = Spreadsheet.Instance.GetRange("Read", summaryRangeString);
     Spreadsheet.Instance.TransferCellRange("Print", summaryRangeString, ssOutput, "A1");
-    // A 3-column summary region gives 65 + 3 - 1 = 'C', so the view shows "A1:C<rows>".
-    ssOutput.DisplayReference = $"A1:{(char)(65 + range.ColumnCount - 1)}{range.RowCount}";
+    // A 3-column summary region gives 'A' + 3 - 1 = 'C', so the view shows "A1:C<rows>".
+    ssOutput.DisplayReference = $"A1:{(char)('A' + range.ColumnCount - 1)}{range.RowCount}";
   }
 
   private void HandleHtml(bool isSummary)
