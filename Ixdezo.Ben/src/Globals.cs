@@ -29,19 +29,19 @@ namespace Ixdezo.Ben
         /// <param name="options">True to load the run's options and specific estimates, false to leave the template's defaults.</param>
         public static void LoadSS(IniTree colMain, string run, bool options = true)
         {
-            string str;
+            string entity;
 
             IniTree section = colMain[Constants.CASE_SEC];
-            if (section["Entity_NFPO"] == "1") str = "NFP";
-            else if (section["Entity_NFP"] == "1") str = "MUNI";
-            else if (section["Entity_C"] == "1") str = "C";
-            else if (section["Entity_FF"] == "1") str = "FF";
-            else str = "FP";
+            if (section["Entity_NFPO"] == "1") entity = "NFP";
+            else if (section["Entity_NFP"] == "1") entity = "MUNI";
+            else if (section["Entity_C"] == "1") entity = "C";
+            else if (section["Entity_FF"] == "1") entity = "FF";
+            else entity = "FP";
 
             Spreadsheet.Instance["Input", "B11"] = section["Case_Name"];
             Spreadsheet.Instance["Input", "B12"] = section["Analyst"];
             Spreadsheet.Instance["Input", "B13"] = section["Region"];
-            Spreadsheet.Instance["Input", "B14"] = str;
+            Spreadsheet.Instance["Input", "B14"] = entity;
             Spreadsheet.Instance["Input", "B20"] = section["Penalty_Date"];
 
             if (!string.IsNullOrEmpty(run))
@@ -94,8 +94,8 @@ namespace Ixdezo.Ben
         public static string GetFooter(IniTree colMain, string run)
         {
             IniTree colCase = colMain[Constants.CASE_SEC];
-            string str = string.IsNullOrEmpty(run) ? string.Empty : "; Run = " + run;
-            return $"Case = {colCase["Case_Name"]}; Analyst = {colCase["Analyst"]}, {colCase["Region"]}{str}; &D";
+            string runText = string.IsNullOrEmpty(run) ? string.Empty : "; Run = " + run;
+            return $"Case = {colCase["Case_Name"]}; Analyst = {colCase["Analyst"]}, {colCase["Region"]}{runText}; &D";
         }
     }
 }

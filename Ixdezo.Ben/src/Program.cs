@@ -16,13 +16,13 @@ namespace Ixdezo.Ben
         [STAThread]
         static void Main(string[] args)
         {
-            const string form = "ben";
+            const string fileExtension = "ben";
 
             // Init must run before any form opens, because its returned ini path builds the main
             // window.
             var iniPath = Util.Init(args, Globals.LoadSS, Globals.GetFooter, true);
 
-            Application.Run(new frmMain(iniPath, form, typeof(frmModel)) { Icon = Resources.Icon });
+            Application.Run(new frmMain(iniPath, fileExtension, typeof(frmModel)) { Icon = Resources.Icon });
         }
     }
 }
