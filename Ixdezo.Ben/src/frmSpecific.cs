@@ -91,12 +91,12 @@ namespace Ixdezo.Ben
 
 			// The run's spreadsheet must be loaded before any Spreadsheet.Instance cell below is
 			// read.
-			Ixdezo.Common.Spreadsheet.LoadSS(_colMain, _run, true);
+			Spreadsheet.LoadSS(_colMain, _run, true);
 
 			// The cell holds an OLE Automation date serial. double.Parse throws if the cell is
 			// empty or not numeric.
-			txtCostDate_0.Text = DateTime.FromOADate(double.Parse(Ixdezo.Common.Spreadsheet.Instance["SpecCost", "B5"])).ToString("dd-MMM-yyyy");
-			txtCostDate_1.Text = DateTime.FromOADate(double.Parse(Ixdezo.Common.Spreadsheet.Instance["SpecCost", "C5"])).ToString("dd-MMM-yyyy");
+			txtCostDate_0.Text = DateTime.FromOADate(double.Parse(Spreadsheet.Instance["SpecCost", "B5"])).ToString("dd-MMM-yyyy");
+			txtCostDate_1.Text = DateTime.FromOADate(double.Parse(Spreadsheet.Instance["SpecCost", "C5"])).ToString("dd-MMM-yyyy");
 
 			IniTree colRun = _colMain[Constants.RUNS_SEC][(Section)_run][Constants.RUN_SEC];
 
@@ -107,17 +107,17 @@ namespace Ixdezo.Ben
 			txtOriginalCost_2.Text = decimal.Parse(colRun["OT_Cost"]).ToString("C0");
 			txtOriginalCost_3.Text = txtOriginalCost_2.Text;
 
-			txtCostIndex_0.Text = Ixdezo.Common.Spreadsheet.Instance["Input", "B34"];
+			txtCostIndex_0.Text = Spreadsheet.Instance["Input", "B34"];
 			// Both columns share the original-date index, but the specific-date index differs
 			// per column (column B vs C).
 			txtCostIndex_1.Text = txtCostIndex_0.Text;
-			txtCostIndex_2.Text = Ixdezo.Common.Spreadsheet.Instance["SpecCost", "B7"];
-			txtCostIndex_3.Text = Ixdezo.Common.Spreadsheet.Instance["SpecCost", "C7"];
+			txtCostIndex_2.Text = Spreadsheet.Instance["SpecCost", "B7"];
+			txtCostIndex_3.Text = Spreadsheet.Instance["SpecCost", "C7"];
 
-			txtCostIndex_4.Text = Ixdezo.Common.Spreadsheet.Instance["Input", "B42"];
+			txtCostIndex_4.Text = Spreadsheet.Instance["Input", "B42"];
 			txtCostIndex_5.Text = txtCostIndex_4.Text;
-			txtCostIndex_6.Text = Ixdezo.Common.Spreadsheet.Instance["SpecCost", "B10"];
-			txtCostIndex_7.Text = Ixdezo.Common.Spreadsheet.Instance["SpecCost", "C10"];
+			txtCostIndex_6.Text = Spreadsheet.Instance["SpecCost", "B10"];
+			txtCostIndex_7.Text = Spreadsheet.Instance["SpecCost", "C10"];
 
 			// The specific estimates are filled only when the run's specific section has no
 			// entries yet. Otherwise they keep the saved values they are bound to.
@@ -125,10 +125,10 @@ namespace Ixdezo.Ben
 			{
 				// Parsing through decimal normalizes the cell text before binding. It throws if
 				// the cell is not numeric.
-				Util.SetBoundValue(txtCost_0, decimal.Parse(Ixdezo.Common.Spreadsheet.Instance["SpecCost", "B8"]).ToString());
-				Util.SetBoundValue(txtCost_1, decimal.Parse(Ixdezo.Common.Spreadsheet.Instance["SpecCost", "C8"]).ToString());
-				Util.SetBoundValue(txtCost_2, decimal.Parse(Ixdezo.Common.Spreadsheet.Instance["SpecCost", "B11"]).ToString());
-				Util.SetBoundValue(txtCost_3, decimal.Parse(Ixdezo.Common.Spreadsheet.Instance["SpecCost", "C11"]).ToString());
+				Util.SetBoundValue(txtCost_0, decimal.Parse(Spreadsheet.Instance["SpecCost", "B8"]).ToString());
+				Util.SetBoundValue(txtCost_1, decimal.Parse(Spreadsheet.Instance["SpecCost", "C8"]).ToString());
+				Util.SetBoundValue(txtCost_2, decimal.Parse(Spreadsheet.Instance["SpecCost", "B11"]).ToString());
+				Util.SetBoundValue(txtCost_3, decimal.Parse(Spreadsheet.Instance["SpecCost", "C11"]).ToString());
 			}
 		}
 

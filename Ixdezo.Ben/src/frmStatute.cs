@@ -27,7 +27,7 @@ internal class frmStatute : BaseForm
 		Text = _run + ": Statute-Specific Information";
 		// The run's spreadsheet must be loaded first, or the Statute sheet's A3 cell read below
 		// comes from another run.
-		Spreadsheet.LoadSS.Invoke(_colMain, _run, true);
+		Spreadsheet.LoadSS(_colMain, _run, true);
 		txtInstructions.Text = Spreadsheet.Instance["Statute", "A3"];
 	}
 
