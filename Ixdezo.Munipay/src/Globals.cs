@@ -71,11 +71,11 @@ namespace Ixdezo.Munipay
         public static string GetFooter(IniTree colMain, string run)
         {
             IniTree section = colMain[Constants.CASE_SEC];
-            string str = string.IsNullOrEmpty(run) ? string.Empty : "; Run = " + run;
+            string runPart = string.IsNullOrEmpty(run) ? string.Empty : "; Run = " + run;
 
             // "&" starts a footer code, so a name such as "Smith & Co" needs it doubled.
             return $"Municipality = {section["Municipality_Name"].Replace("&", "&&")}; " +
-                $"Analyst = {section["Analyst"]}, {section["Region"]}{str}; &D";
+                $"Analyst = {section["Analyst"]}, {section["Region"]}{runPart}; &D";
         }
     }
 }

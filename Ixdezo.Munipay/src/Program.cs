@@ -13,8 +13,8 @@ internal static class Program {
   /// </summary>
   [STAThread]
   private static void Main(string[] args) {
-    string run = Util.Init(args, Globals.LoadSS, Globals.GetFooter, true);
-    var f = new frmMain(run, "mun", typeof(frmModel));
+    string file = Util.Init(args, Globals.LoadSS, Globals.GetFooter, true);
+    var f = new frmMain(file, "mun", typeof(frmModel));
     f.Icon = Resources.Icon;
     f.PrintDataRequestFormHandler1 = PrintDataRequestForm;
     Application.Run(f);

@@ -29,11 +29,11 @@ namespace Ixdezo.Munipay
 		{
 			// The workbook must be loaded before B8 and C8 are read for the year labels.
 			Spreadsheet.LoadSS.Invoke(_colMain, null, false);
-			string text = Spreadsheet.Instance["Case&Cen", "B8"];
+			string year = Spreadsheet.Instance["Case&Cen", "B8"];
 			// Once "yyyy" is replaced, a later call leaves the label unchanged.
-			this.lblYear0.Text = this.lblYear0.Text.Replace("yyyy", text);
-			text = Spreadsheet.Instance["Case&Cen", "C8"];
-			this.lblYear1.Text = this.lblYear1.Text.Replace("yyyy", text);
+			this.lblYear0.Text = this.lblYear0.Text.Replace("yyyy", year);
+			year = Spreadsheet.Instance["Case&Cen", "C8"];
+			this.lblYear1.Text = this.lblYear1.Text.Replace("yyyy", year);
 
 			// Only runs of spaces collapse to one; the line break in the label text stays.
 			System.Text.RegularExpressions.Regex replacer = new System.Text.RegularExpressions.Regex("[ ]{2,}");
@@ -62,42 +62,42 @@ namespace Ixdezo.Munipay
 			bool retVal = true;
 			// Substring drops the label's last character, the colon, so "Population:" gives Must
 			// be less than "Population". The label must keep at least one character.
-			string msg = "Must be less than \"" + this.lblPopulation.Text.Substring(0, this.lblPopulation.Text.Length - 1) + "\"";
-			string msg2 = "Must be less than \"" + this.lblGt18.Text.Substring(0, this.lblGt18.Text.Length - 1) + "\"";
+			string msgPopulation = "Must be less than \"" + this.lblPopulation.Text.Substring(0, this.lblPopulation.Text.Length - 1) + "\"";
+			string msgGt18 = "Must be less than \"" + this.lblGt18.Text.Substring(0, this.lblGt18.Text.Length - 1) + "\"";
 
 			// The tests form an else-if chain, so only the first failing box is flagged.
 			// Decimal.Parse throws on text it cannot read.
 			if (Decimal.Parse(this.txtPopulationBracket_0.Text) >= Decimal.Parse(this.txtPopulation_0.Text))
 			{
 				retVal = false;
-				Util.ErrorControlWithMessage(this.txtPopulationBracket_0, msg, null);
+				Util.ErrorControlWithMessage(this.txtPopulationBracket_0, msgPopulation, null);
 			}
 			else if (Decimal.Parse(this.txtPopulationBracket_2.Text) >= Decimal.Parse(this.txtPopulationBracket_0.Text))
 			{
 				retVal = false;
 				// The 65+ count is checked against the 18+ count, not against the total
 				// population.
-				Util.ErrorControlWithMessage(this.txtPopulationBracket_2, msg2, null);
+				Util.ErrorControlWithMessage(this.txtPopulationBracket_2, msgGt18, null);
 			}
 			else if (Decimal.Parse(this.txtPopulationBracket_4.Text) >= Decimal.Parse(this.txtPopulation_0.Text))
 			{
 				retVal = false;
-				Util.ErrorControlWithMessage(this.txtPopulationBracket_4, msg, null);
+				Util.ErrorControlWithMessage(this.txtPopulationBracket_4, msgPopulation, null);
 			}
 			else if (Decimal.Parse(this.txtPopulationBracket_1.Text) >= Decimal.Parse(this.txtPopulation_1.Text))
 			{
 				retVal = false;
-				Util.ErrorControlWithMessage(this.txtPopulationBracket_1, msg, null);
+				Util.ErrorControlWithMessage(this.txtPopulationBracket_1, msgPopulation, null);
 			}
 			else if (Decimal.Parse(this.txtPopulationBracket_3.Text) >= Decimal.Parse(this.txtPopulationBracket_1.Text))
 			{
 				retVal = false;
-				Util.ErrorControlWithMessage(this.txtPopulationBracket_3, msg2, null);
+				Util.ErrorControlWithMessage(this.txtPopulationBracket_3, msgGt18, null);
 			}
 			else if (Decimal.Parse(this.txtPopulationBracket_5.Text) >= Decimal.Parse(this.txtPopulation_1.Text))
 			{
 				retVal = false;
-				Util.ErrorControlWithMessage(this.txtPopulationBracket_5, msg, null);
+				Util.ErrorControlWithMessage(this.txtPopulationBracket_5, msgPopulation, null);
 			}
 
 			return retVal;

@@ -81,9 +81,9 @@ namespace Ixdezo.Munipay
             var i = lstExpenditures.SelectedIndex;
             if (i != -1 && i > 0)
             {
-                var o = (string)lstExpenditures.SelectedItem;
-                lstExpenditures.Items.Remove(o);
-                lstExpenditures.Items.Insert(i - 1, o);
+                var item = (string)lstExpenditures.SelectedItem;
+                lstExpenditures.Items.Remove(item);
+                lstExpenditures.Items.Insert(i - 1, item);
                 // Reselect the moved item so repeated clicks keep moving it.
                 lstExpenditures.SelectedIndex = i - 1;
             }
@@ -94,9 +94,9 @@ namespace Ixdezo.Munipay
             var i = lstExpenditures.SelectedIndex;
             if (i != -1 && i < (lstExpenditures.Items.Count - 1))
             {
-                var o = (string)lstExpenditures.SelectedItem;
-                lstExpenditures.Items.Remove(o);
-                lstExpenditures.Items.Insert(i + 1, o);
+                var item = (string)lstExpenditures.SelectedItem;
+                lstExpenditures.Items.Remove(item);
+                lstExpenditures.Items.Insert(i + 1, item);
                 lstExpenditures.SelectedIndex = i + 1;
             }
         }
