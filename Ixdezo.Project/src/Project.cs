@@ -35,22 +35,22 @@ namespace Ixdezo.Project
     ///<param name="options">True to load options sections, false for summary.</param>
     public static void LoadSS(IniTree colMain, string run, bool options = true)
     {
-      string str;
+      string entity;
 
       IniTree section = colMain[Constants.CASE_SEC];
       // The first flag equal to "1" wins; if none is set, the entity is "FP". Key names differ
       // from the codes written: Entity_NFPO gives "NFP", and Entity_NFP (the Municipality option)
       // gives "MUNI". Entity_FP is never tested, so it reaches "FP" only through the default.
-      if (section["Entity_NFPO"] == "1") str = "NFP";
-      else if (section["Entity_NFP"] == "1") str = "MUNI";
-      else if (section["Entity_C"] == "1") str = "C";
-      else if (section["Entity_FF"] == "1") str = "FF";
-      else str = "FP";
+      if (section["Entity_NFPO"] == "1") entity = "NFP";
+      else if (section["Entity_NFP"] == "1") entity = "MUNI";
+      else if (section["Entity_C"] == "1") entity = "C";
+      else if (section["Entity_FF"] == "1") entity = "FF";
+      else entity = "FP";
 
       Ixdezo.Common.Spreadsheet.Instance["Input", "B11"] = section["Case_Name"];
       Ixdezo.Common.Spreadsheet.Instance["Input", "B12"] = section["Analyst"];
       Ixdezo.Common.Spreadsheet.Instance["Input", "B13"] = section["Region"];
-      Ixdezo.Common.Spreadsheet.Instance["Input", "B14"] = str;
+      Ixdezo.Common.Spreadsheet.Instance["Input", "B14"] = entity;
       Ixdezo.Common.Spreadsheet.Instance["Input", "B20"] = section["Penalty_Date"];
 
       if (!string.IsNullOrEmpty(run)){
@@ -81,8 +81,8 @@ namespace Ixdezo.Project
       IniTree colCase = colMain[Constants.CASE_SEC];
       // For example, run "Base" gives "Case = A; Analyst = B, Region 1; Run = Base; &D". An empty
       // run leaves out the "; Run =" part.
-      string str = string.IsNullOrEmpty(run) ? string.Empty : "; Run = " + run;
-      return $"Case = {colCase["Case_Name"]}; Analyst = {colCase["Analyst"]}, {colCase["Region"]}{str}; &D";
+      string runPart = string.IsNullOrEmpty(run) ? string.Empty : "; Run = " + run;
+      return $"Case = {colCase["Case_Name"]}; Analyst = {colCase["Analyst"]}, {colCase["Region"]}{runPart}; &D";
     }
   }
   #endregion
