@@ -114,7 +114,7 @@ namespace Ixdezo.Project
     private System.ComponentModel.IContainer components = null;
 
     /// <summary>Constructor for frmModel.</summary>
-    public frmModel() : base("1020", "2", typeof(frmRun))
+    public frmModel() : base("1020", Globals.FILE_VERSION, typeof(frmRun))
     {
       this.InitializeComponent();
 
