@@ -47,29 +47,29 @@ namespace Ixdezo.Project
       else if (section["Entity_FF"] == "1") entity = "FF";
       else entity = "FP";
 
-      Ixdezo.Common.Spreadsheet.Instance["Input", "B11"] = section["Case_Name"];
-      Ixdezo.Common.Spreadsheet.Instance["Input", "B12"] = section["Analyst"];
-      Ixdezo.Common.Spreadsheet.Instance["Input", "B13"] = section["Region"];
-      Ixdezo.Common.Spreadsheet.Instance["Input", "B14"] = entity;
-      Ixdezo.Common.Spreadsheet.Instance["Input", "B20"] = section["Penalty_Date"];
+      Spreadsheet.Instance["Input", "B11"] = section["Case_Name"];
+      Spreadsheet.Instance["Input", "B12"] = section["Analyst"];
+      Spreadsheet.Instance["Input", "B13"] = section["Region"];
+      Spreadsheet.Instance["Input", "B14"] = entity;
+      Spreadsheet.Instance["Input", "B20"] = section["Penalty_Date"];
 
       if (!string.IsNullOrEmpty(run)){
         // From here on, section refers to the run's own section rather than the case section.
         section = colMain[Constants.RUNS_SEC][(Section)run][Constants.RUN_SEC];
-        Ixdezo.Common.Spreadsheet.Instance["Input", "B21"] = run;
-        Ixdezo.Common.Spreadsheet.Instance["Input", "B24"] = section["CI_Cost"];
-        Ixdezo.Common.Spreadsheet.Instance["Input", "B25"] = section["CI_Date"];
-        Ixdezo.Common.Spreadsheet.Instance["Input", "B26"] = section["CI_Inflation"];
-        Ixdezo.Common.Spreadsheet.Instance["Input", "B33"] = section["Annual_Cost"];
-        Ixdezo.Common.Spreadsheet.Instance["Input", "B34"] = section["Annual_Date"];
-        Ixdezo.Common.Spreadsheet.Instance["Input", "B35"] = section["Annual_Inflation"];
-        Ixdezo.Common.Spreadsheet.Instance["Input", "B36"] = section["Annual_Credited_Years"];
-        Ixdezo.Common.Spreadsheet.Instance["Input", "B37"] = section["Operation_Date"];
-        Ixdezo.Common.Spreadsheet.Instance["Input", "B22"] = section["Discount_Rate"];
+        Spreadsheet.Instance["Input", "B21"] = run;
+        Spreadsheet.Instance["Input", "B24"] = section["CI_Cost"];
+        Spreadsheet.Instance["Input", "B25"] = section["CI_Date"];
+        Spreadsheet.Instance["Input", "B26"] = section["CI_Inflation"];
+        Spreadsheet.Instance["Input", "B33"] = section["Annual_Cost"];
+        Spreadsheet.Instance["Input", "B34"] = section["Annual_Date"];
+        Spreadsheet.Instance["Input", "B35"] = section["Annual_Inflation"];
+        Spreadsheet.Instance["Input", "B36"] = section["Annual_Credited_Years"];
+        Spreadsheet.Instance["Input", "B37"] = section["Operation_Date"];
+        Spreadsheet.Instance["Input", "B22"] = section["Discount_Rate"];
       }
       // Calculate runs once, after all case and run inputs are written. When run is empty, the run
       // cells are not cleared here, so they keep whatever they held before.
-      Ixdezo.Common.Spreadsheet.Instance.Calculate();
+      Spreadsheet.Instance.Calculate();
     }
 
     /// <summary>Creates footer for printouts: text to print in footer section.</summary>
