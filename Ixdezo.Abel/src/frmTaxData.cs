@@ -33,8 +33,8 @@ internal class frmTaxData : BaseInputForm
 
     protected override void Load_FormCustom()
     {
-        ((Form)(object)this).Text = _colMain[Constants.CASE_SEC]["Firm_Name"] + ": Tax Return Data";
-        ((Control)txtScale).Text = _colMain[Constants.CASE_SEC]["Scale"];
+        Text = _colMain[Constants.CASE_SEC]["Firm_Name"] + ": Tax Return Data";
+        txtScale.Text = _colMain[Constants.CASE_SEC]["Scale"];
     }
 
     private void ssInput_RangeSelectionChanged(object sender, SpreadsheetGear.Windows.Forms.RangeSelectionChangedEventArgs e)
@@ -48,11 +48,11 @@ internal class frmTaxData : BaseInputForm
             Spreadsheet.Instance["Read", "B15"] = e.RangeSelection.Row.ToString();
             Spreadsheet.Instance["Read", "B16"] = e.RangeSelection.Column.ToString();
             Spreadsheet.Instance.Calculate();
-            ((Control)txtLineRef).Text = Spreadsheet.Instance["Read", "B17"];
+            txtLineRef.Text = Spreadsheet.Instance["Read", "B17"];
         }
         else
         {
-            ((Control)txtLineRef).Text = null;
+            txtLineRef.Text = null;
         }
     }
 
@@ -84,7 +84,7 @@ internal class frmTaxData : BaseInputForm
         array[0].HideGridLines = true;
         using (frmOutput frmOutput = new frmOutput(_colMain, array, 0, null))
         {
-            ((Form)frmOutput).ShowDialog((IWin32Window)this);
+            frmOutput.ShowDialog(this);
         }
     }
 
@@ -110,65 +110,65 @@ internal class frmTaxData : BaseInputForm
         this.Label1 = new System.Windows.Forms.Label();
         this.Label5 = new System.Windows.Forms.Label();
         this.ssInput = new SpreadsheetGear.Windows.Forms.WorkbookView();
-        ((Control)this).SuspendLayout();
-        ((Control)cmdPrint).Location = new System.Drawing.Point(156, 312);
-        ((Control)cmdPrint).Name = "cmdPrint";
-        ((Control)cmdPrint).Size = new System.Drawing.Size(65, 25);
-        ((Control)cmdPrint).TabIndex = 5;
-        ((Control)cmdPrint).Text = "Print";
-        ((Control)cmdPrint).Click += new System.EventHandler(cmdPrint_Click);
-        ((Control)txtLineRef).Enabled = false;
-        ((Control)txtLineRef).Location = new System.Drawing.Point(100, 28);
-        ((TextBoxBase)txtLineRef).MaxLength = 0;
-        ((TextBoxBase)txtLineRef).Multiline = true;
-        ((Control)txtLineRef).Name = "txtLineRef";
-        ((Control)txtLineRef).Size = new System.Drawing.Size(517, 33);
-        ((Control)txtLineRef).TabIndex = 3;
-        ((Control)cmdOK).Location = new System.Drawing.Point(232, 312);
-        ((Control)cmdOK).Name = "cmdOK";
-        ((Control)cmdOK).Size = new System.Drawing.Size(65, 25);
-        ((Control)cmdOK).TabIndex = 6;
-        ((Control)cmdOK).Text = "OK";
+        SuspendLayout();
+        cmdPrint.Location = new System.Drawing.Point(156, 312);
+        cmdPrint.Name = "cmdPrint";
+        cmdPrint.Size = new System.Drawing.Size(65, 25);
+        cmdPrint.TabIndex = 5;
+        cmdPrint.Text = "Print";
+        cmdPrint.Click += new System.EventHandler(cmdPrint_Click);
+        txtLineRef.Enabled = false;
+        txtLineRef.Location = new System.Drawing.Point(100, 28);
+        txtLineRef.MaxLength = 0;
+        txtLineRef.Multiline = true;
+        txtLineRef.Name = "txtLineRef";
+        txtLineRef.Size = new System.Drawing.Size(517, 33);
+        txtLineRef.TabIndex = 3;
+        cmdOK.Location = new System.Drawing.Point(232, 312);
+        cmdOK.Name = "cmdOK";
+        cmdOK.Size = new System.Drawing.Size(65, 25);
+        cmdOK.TabIndex = 6;
+        cmdOK.Text = "OK";
         cmdCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-        ((Control)cmdCancel).Location = new System.Drawing.Point(308, 312);
-        ((Control)cmdCancel).Name = "cmdCancel";
-        ((Control)cmdCancel).Size = new System.Drawing.Size(65, 25);
-        ((Control)cmdCancel).TabIndex = 7;
-        ((Control)cmdCancel).Text = "Cancel";
-        ((Control)txtScale).Enabled = false;
-        ((Control)txtScale).Location = new System.Drawing.Point(12, 28);
-        ((Control)txtScale).Name = "txtScale";
-        ((Control)txtScale).Size = new System.Drawing.Size(77, 20);
-        ((Control)txtScale).TabIndex = 1;
-        ((Control)Label1).Location = new System.Drawing.Point(100, 12);
-        ((Control)Label1).Name = "Label1";
-        ((Control)Label1).Size = new System.Drawing.Size(76, 13);
-        ((Control)Label1).TabIndex = 2;
-        ((Control)Label1).Text = "Line Reference:";
-        ((Control)Label5).Location = new System.Drawing.Point(12, 12);
-        ((Control)Label5).Name = "Label5";
-        ((Control)Label5).Size = new System.Drawing.Size(53, 13);
-        ((Control)Label5).TabIndex = 0;
-        ((Control)Label5).Text = "Data Entry:";
-        ((Control)ssInput).Location = new System.Drawing.Point(12, 67);
-        ((Control)ssInput).Name = "ssInput";
-        ((Control)ssInput).Size = new System.Drawing.Size(274, 171);
-        ((Control)ssInput).TabIndex = 4;
+        cmdCancel.Location = new System.Drawing.Point(308, 312);
+        cmdCancel.Name = "cmdCancel";
+        cmdCancel.Size = new System.Drawing.Size(65, 25);
+        cmdCancel.TabIndex = 7;
+        cmdCancel.Text = "Cancel";
+        txtScale.Enabled = false;
+        txtScale.Location = new System.Drawing.Point(12, 28);
+        txtScale.Name = "txtScale";
+        txtScale.Size = new System.Drawing.Size(77, 20);
+        txtScale.TabIndex = 1;
+        Label1.Location = new System.Drawing.Point(100, 12);
+        Label1.Name = "Label1";
+        Label1.Size = new System.Drawing.Size(76, 13);
+        Label1.TabIndex = 2;
+        Label1.Text = "Line Reference:";
+        Label5.Location = new System.Drawing.Point(12, 12);
+        Label5.Name = "Label5";
+        Label5.Size = new System.Drawing.Size(53, 13);
+        Label5.TabIndex = 0;
+        Label5.Text = "Data Entry:";
+        ssInput.Location = new System.Drawing.Point(12, 67);
+        ssInput.Name = "ssInput";
+        ssInput.Size = new System.Drawing.Size(274, 171);
+        ssInput.TabIndex = 4;
         ssInput.WorkbookSetState = resources.GetString("ssInput.WorkbookSetState");
         ssInput.RangeSelectionChanged += new SpreadsheetGear.Windows.Forms.RangeSelectionChangedEventHandler(ssInput_RangeSelectionChanged);
         base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
         base.AutoScaleMode = AutoScaleMode.Font;
-        ((Form)this).ClientSize = new System.Drawing.Size(630, 350);
-        ((Control)this).Controls.Add((Control)(object)ssInput);
-        ((Control)this).Controls.Add((Control)(object)cmdPrint);
-        ((Control)this).Controls.Add((Control)(object)txtLineRef);
-        ((Control)this).Controls.Add((Control)(object)cmdOK);
-        ((Control)this).Controls.Add((Control)(object)cmdCancel);
-        ((Control)this).Controls.Add((Control)(object)txtScale);
-        ((Control)this).Controls.Add((Control)(object)Label1);
-        ((Control)this).Controls.Add((Control)(object)Label5);
-        ((Control)this).Name = "frmTaxData";
-        ((Control)this).ResumeLayout(false);
-        ((Control)this).PerformLayout();
+        ClientSize = new System.Drawing.Size(630, 350);
+        Controls.Add(ssInput);
+        Controls.Add(cmdPrint);
+        Controls.Add(txtLineRef);
+        Controls.Add(cmdOK);
+        Controls.Add(cmdCancel);
+        Controls.Add(txtScale);
+        Controls.Add(Label1);
+        Controls.Add(Label5);
+        Name = "frmTaxData";
+        ResumeLayout(false);
+        PerformLayout();
     }
 }
