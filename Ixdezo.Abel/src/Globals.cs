@@ -73,12 +73,12 @@ namespace Ixdezo.Abel
                 string value = section[key];
                 // Each key must have at least three underscore-separated parts with whole numbers
                 // in the second and third, or the split or parse throws.
-                string[] Strings = key.Split('_');
-                int subKey = int.Parse(Strings[1]);       // Index-1
+                string[] keyParts = key.Split('_');
+                int subKey = int.Parse(keyParts[1]);       // Index-1
                 // Only the last "years" years up to maxYear are kept. Rows are subKey + 1 and
                 // columns count back from maxYear. With maxYear 2020 and 3 years, 2018 to 2020 are
                 // kept, 2020 goes to column 1 and 2018 to column 3, and subKey 5 goes to row 6.
-                int year = int.Parse(Strings[2]);
+                int year = int.Parse(keyParts[2]);
 
                 // show only selected years of data
                 if (year <= maxYear && year >= maxYear - years + 1)

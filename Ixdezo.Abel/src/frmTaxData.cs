@@ -76,15 +76,15 @@ internal class frmTaxData : BaseInputForm
     {
         // Saves first so the summary matches the grid, even if the dialog is cancelled afterwards.
         cmdOK_ClickCustom();
-        OutputSpec[] array = new OutputSpec[1];
-        array[0].SummaryRegion = "B8";
-        array[0].Title = _colMain[Constants.CASE_SEC]["Firm_Name"] + ": Tax Return Data Summary";
-        array[0].HelpTopicId = base.HelpTopicId;
-        array[0].SingleRun = true;
-        array[0].HideGridLines = true;
-        using (frmOutput frmOutput = new frmOutput(_colMain, array, 0, null))
+        OutputSpec[] outputSpecs = new OutputSpec[1];
+        outputSpecs[0].SummaryRegion = "B8";
+        outputSpecs[0].Title = _colMain[Constants.CASE_SEC]["Firm_Name"] + ": Tax Return Data Summary";
+        outputSpecs[0].HelpTopicId = base.HelpTopicId;
+        outputSpecs[0].SingleRun = true;
+        outputSpecs[0].HideGridLines = true;
+        using (frmOutput frm = new frmOutput(_colMain, outputSpecs, 0, null))
         {
-            frmOutput.ShowDialog(this);
+            frm.ShowDialog(this);
         }
     }
 

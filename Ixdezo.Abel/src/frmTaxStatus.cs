@@ -50,9 +50,9 @@ internal class frmTaxStatus : BaseForm
     {
         // Only State "PR" shows the PR options and guidance; any other state shows the VI checkbox
         // instead.
-        string text = _colMain[Constants.CASE_SEC]["State"];
-        Text = text + ": Tax Status";
-        frPR.Enabled = text == "PR";
+        string state = _colMain[Constants.CASE_SEC]["State"];
+        Text = state + ": Tax Status";
+        frPR.Enabled = state == "PR";
         frPR.Visible = frPR.Enabled;
         frPRGuidance.Enabled = frPR.Enabled;
         frPRGuidance.Visible = frPR.Enabled;
