@@ -57,9 +57,7 @@ namespace Ixdezo.Abel
             }
             else if (state == "VI")
             {
-                string values = section["VI_TaxStatus_E"] == "1" ? "Y" : "N";
-
-                Spreadsheet.Instance["Case", "B14"] = values;
+                Spreadsheet.Instance["Case", "B14"] = section["VI_TaxStatus_E"] == "1" ? "Y" : "N";
             }
 
             section = colMain[TAX_SEC];
