@@ -63,7 +63,7 @@ internal class frmTaxData : BaseInputForm
         {
             // Key is the row plus the column's row-0 header, e.g. row 5 under "Sales" gives
             // "Tax_5_Sales".
-            string key = "Tax" + "_" + inputCell.Row + "_" + _worksheet.Cells[0, inputCell.Column].Value;
+            string key = Globals.TAX_STUB + "_" + inputCell.Row + "_" + _worksheet.Cells[0, inputCell.Column].Value;
             iniTree.SetValue(key, inputCell.Value!);
         }
         // Remove then Add replaces the whole section, leaving no keys from earlier saves.
@@ -78,7 +78,7 @@ internal class frmTaxData : BaseInputForm
         cmdOK_ClickCustom();
         OutputSpec[] outputSpecs = new OutputSpec[1];
         outputSpecs[0].SummaryRegion = "B8";
-        outputSpecs[0].Title = _colMain[Constants.CASE_SEC]["Firm_Name"] + ": Tax Return Data Summary";
+        outputSpecs[0].Title = _colMain[Constants.CASE_SEC]["Firm_Name"] + Globals.TAX_DATA_SUMMARY_OUTPUT_TITLE;
         outputSpecs[0].HelpTopicId = base.HelpTopicId;
         outputSpecs[0].SingleRun = true;
         outputSpecs[0].HideGridLines = true;
