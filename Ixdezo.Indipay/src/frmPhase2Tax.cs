@@ -94,10 +94,10 @@ namespace Ixdezo.Indipay
             {
                 // The year index runs 1 to 5 within each block. With SplitColumns 1, column 3
                 // gives 3 and column 8 also gives 3.
-                WhichSection(e.RangeSelection.Column, out int intYear, out string strForm);
+                WhichSection(e.RangeSelection.Column, out int yearIndex, out string strForm);
                 // The row is counted from 1 at the split row.
                 Spreadsheet.Instance["Read", "B19"] = (e.RangeSelection.Row + 1 - _windowInfo.SplitRows).ToString();
-                Spreadsheet.Instance["Read", "B20"] = intYear.ToString();
+                Spreadsheet.Instance["Read", "B20"] = yearIndex.ToString();
                 Spreadsheet.Instance["Read", "B21"] = strForm;
                 // B22 is read only after Calculate, so it reflects the three values just written.
                 Spreadsheet.Instance.Calculate();

@@ -48,10 +48,10 @@ namespace Ixdezo.Indipay
             List<string> lstDel = new List<string>();
             foreach (string sKey in colTax.Keys)
             {
-                int index = int.Parse(sKey.Split('_')[1]);
+                int year = int.Parse(sKey.Split('_')[1]);
                 // Keys are read as Name_Year. Only years from iTaxStart - iTaxYears + 1 to
                 // iTaxStart are kept, so 2018 to 2020 in the example above.
-                if (index > iTaxStart || index < (iTaxStart - iTaxYears + 1))
+                if (year > iTaxStart || year < (iTaxStart - iTaxYears + 1))
                 {
                     lstDel.Add(sKey);
                 }
@@ -62,32 +62,32 @@ namespace Ixdezo.Indipay
             }
             //set control column by item/year
             //preset controls based on no of years set in the config (when exists)
-            for (int dt = iTaxStart; dt >= (iTaxStart - iTaxYears + 1); dt--)
+            for (int year = iTaxStart; year >= (iTaxStart - iTaxYears + 1); year--)
             {
                 // Row 0 holds the start year and each later row one year earlier; with TaxStart
                 // 2020 and TaxYears 3, rows 0 to 2 show 2020, 2019 and 2018. TaxYears must not
                 // exceed the five rows.
-                int i = iTaxStart - dt;
-                _txtYear[i].Text = dt.ToString();
+                int i = iTaxStart - year;
+                _txtYear[i].Text = year.ToString();
                 // Appends a field binding such as "F=Spouse_2020;" after the designer's "A=Year
                 // -n;" entry. Rows past TaxYears get no binding and no year.
-                _chkSpouse[i].Tag += string.Format("F={0}_{1};", "Spouse", dt);
-                _cboApplicantForm[i].Tag += string.Format("F={0}_{1};", "ApplicantForm", dt);
-                _cboSpouseForm[i].Tag += string.Format("F={0}_{1};", "SpouseForm", dt);
+                _chkSpouse[i].Tag += string.Format("F={0}_{1};", "Spouse", year);
+                _cboApplicantForm[i].Tag += string.Format("F={0}_{1};", "ApplicantForm", year);
+                _cboSpouseForm[i].Tag += string.Format("F={0}_{1};", "SpouseForm", year);
                 //the display for tax forms is dependent on the tax year
                 //from tax year 2018 on only the 1040 is left
                 if (_colMain[Constants.CASE_SEC]["State"] != "PR")
                 {
                     // Items[0] is "1040". It stays as the only choice, so ChangeApplicantFormList
                     // never changes these one-item lists.
-                    if(dt >= 2018)
+                    if(year >= 2018)
                     {
-                        object o = _cboApplicantForm[i].Items[0];
+                        object firstItem = _cboApplicantForm[i].Items[0];
                         _cboApplicantForm[i].Items.Clear();
-                        _cboApplicantForm[i].Items.Add(o);
-                        o = _cboSpouseForm[i].Items[0];
+                        _cboApplicantForm[i].Items.Add(firstItem);
+                        firstItem = _cboSpouseForm[i].Items[0];
                         _cboSpouseForm[i].Items.Clear();
-                        _cboSpouseForm[i].Items.Add(o);
+                        _cboSpouseForm[i].Items.Add(firstItem);
                     }
                 }
             }
@@ -110,8 +110,8 @@ namespace Ixdezo.Indipay
                     //for PR, from this year on the form is fixed
                     if (_colMain[Constants.CASE_SEC]["State"] == "PR" && !string.IsNullOrEmpty(_txtYear[i].Text))
                     {
-                        int txtYear = int.Parse(_txtYear[i].Text);
-                        if (txtYear >= 2013)
+                        int year = int.Parse(_txtYear[i].Text);
+                        if (year >= 2013)
                         {
                             _cboApplicantForm[i].Enabled = false;
                             _cboSpouseForm[i].Enabled = false;
