@@ -98,8 +98,7 @@ internal class frmPhase1Tax : Common.BaseInputForm
     protected override bool cmdOK_ClickCustom()
     {
         var dataCol = new Common.IniTree();
-        var inputCells = GetInputCells(true);
-        foreach (var inputCell in inputCells)
+        foreach (var inputCell in GetInputCells(true))
         {
             string applSpouse =
                 IsApplicantColumn(inputCell.Column)

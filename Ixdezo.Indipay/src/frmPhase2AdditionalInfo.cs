@@ -33,8 +33,7 @@ internal class frmPhase2AdditionalInfo : Common.BaseInputForm
     protected override bool cmdOK_ClickCustom()
     {
         var dataCol = new Common.IniTree();
-        var inputCells = GetInputCells(true);
-        foreach (var inputCell in inputCells)
+        foreach (var inputCell in GetInputCells(true))
         {
             // Row and column are both 1-based from the frozen split. A cell two rows below the
             // split in the first data column becomes "Input_3_1".
