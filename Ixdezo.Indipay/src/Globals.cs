@@ -91,7 +91,7 @@ namespace Ixdezo.Indipay
                 Spreadsheet.Instance["Case", $"B{row}"] = y.ToString();
                 Spreadsheet.Instance["Case", $"C{row}"] = col[$"{TF_APPLICANT_FORM_STUB}_{y}"];
                 Spreadsheet.Instance["Case", $"D{row}"] = col[$"{TF_SPOUSE_FORM_STUB}_{y}"];
-                Spreadsheet.Instance["Case", $"E{row}"] = col[$"{SPOUSE_STUB}_{y}"];
+                Spreadsheet.Instance["Case", $"E{row}"] = col[$"{TF_SPOUSE_STUB}_{y}"];
             }
 
             // Phase 1 section

@@ -20,7 +20,7 @@ namespace Ixdezo.Indipay
             string appDir = Util.Init(args,
                                        loadSS: Globals.LoadSS,
                                        getFooter: Globals.GetFooter);
-            frmMain frm = new frmMain(appDir, "ind", typeof(frmModel))
+            frmMain frm = new frmMain(appDir, Globals.FILE_EXTENSION, typeof(frmModel))
             {
                 Icon = Resources.Icon
             };

@@ -58,7 +58,7 @@ internal class frmPhase1Tax : Common.BaseInputForm
                       .Value.ToString()
             ;
 
-        form = (isApplicant ? "ApplicantForm" : "SpouseForm") + "_" + year;
+        form = (isApplicant ? Globals.TF_APPLICANT_FORM_STUB : Globals.TF_SPOUSE_FORM_STUB) + "_" + year;
         // The raw key is "ApplicantForm_<year>" or "SpouseForm_<year>". It is replaced by its
         // value from the tax-form section, and an empty value means no form.
         form = _colMain[Globals.TAX_FORM_SEC][form];
@@ -102,8 +102,8 @@ internal class frmPhase1Tax : Common.BaseInputForm
         {
             string applSpouse =
                 IsApplicantColumn(inputCell.Column)
-                    ? "Applicant"
-                    : "Spouse";
+                    ? Globals.APPLICANT_STUB
+                    : Globals.SPOUSE_STUB;
             // An example key is "Applicant_3_<header year>", with the row counted from 1 below the
             // frozen rows.
             string name =
@@ -131,7 +131,7 @@ internal class frmPhase1Tax : Common.BaseInputForm
         {
             SummaryRegion = "B16",
             Title = _colMain[Constants.CASE_SEC]["Name"] +
-                    ": Phase 1 Data Summary",
+                    Globals.PHASE1_TAX_SUMMARY_OUTPUT_TITLE,
             HelpTopicId = HelpTopicId,
             SingleRun = true,
             HideGridLines = true

@@ -38,7 +38,7 @@ internal class frmPhase2AdditionalInfo : Common.BaseInputForm
             // Row and column are both 1-based from the frozen split. A cell two rows below the
             // split in the first data column becomes "Input_3_1".
             string name =
-                $"{"Input"}_{inputCell.Row - _windowInfo.SplitRows + 1
+                $"{Globals.INPUT_STUB}_{inputCell.Row - _windowInfo.SplitRows + 1
                 }_{inputCell.Column - _windowInfo.SplitColumns + 1}";
             dataCol.SetValue(name, inputCell.Value);
         }
@@ -62,7 +62,7 @@ internal class frmPhase2AdditionalInfo : Common.BaseInputForm
         {
             SummaryRegion = "B38",
             Title = _colMain[Constants.CASE_SEC]["Name"] +
-                    ": Phase 2 Additional Information Summary",
+                    Globals.PHASE2_ADDITIONAL_INFO_SUMMARY_OUTPUT_TITLE,
             HelpTopicId = HelpTopicId,
             SingleRun = true,
             HideGridLines = true

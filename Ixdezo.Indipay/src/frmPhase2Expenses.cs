@@ -44,7 +44,7 @@ namespace Ixdezo.Indipay
         protected override void GetDefaultsCustom()
         {
             // Set list boxes.
-            Spreadsheet.PlaceListBoxesInInputSs(ssInput, ";Weekly;Monthly;Quarterly;Yearly", "##");
+            Spreadsheet.PlaceListBoxesInInputSs(ssInput, Globals.FREQUENCIES, "##");
         }
 
         #endregion
@@ -62,7 +62,7 @@ namespace Ixdezo.Indipay
             {
                 // Keys count rows and columns from 1 past the frozen split. With SplitRows 2 and
                 // SplitColumns 1, the cell at row 4, column 3 is saved as Input_3_3.
-                string strKey = "Input" + "_" + (objCell.Row - _windowInfo.SplitRows + 1) + "_" + (objCell.Column - _windowInfo.SplitColumns + 1);
+                string strKey = Globals.INPUT_STUB + "_" + (objCell.Row - _windowInfo.SplitRows + 1) + "_" + (objCell.Column - _windowInfo.SplitColumns + 1);
                 colPhase2Expenses.SetValue(strKey, objCell.Value);
             }
             // The expenses section is removed and added again, so each save replaces the whole
@@ -87,7 +87,7 @@ namespace Ixdezo.Indipay
             // Run output.
             OutputSpec[] colOutputSpecs = new OutputSpec[] {
                 new OutputSpec { SummaryRegion = "B36",
-                                 Title = _colMain[Constants.CASE_SEC]["Name"] + ": Phase 2 Living Expenses Summary",
+                                 Title = _colMain[Constants.CASE_SEC]["Name"] + Globals.PHASE2_EXPENSES_SUMMARY_OUTPUT_TITLE,
                                  HelpTopicId = this.HelpTopicId,
                                  SingleRun = true,
                                  HideGridLines = true }

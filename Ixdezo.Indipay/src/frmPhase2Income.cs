@@ -59,8 +59,8 @@ namespace Ixdezo.Indipay
             }
 
             // Set list boxes.
-            Spreadsheet.PlaceListBoxesInInputSs(ssInput, ";Weekly;Monthly;Quarterly;Yearly", "##");
-            Spreadsheet.PlaceListBoxesInInputSs(ssInput, ";Male;Female", "###");
+            Spreadsheet.PlaceListBoxesInInputSs(ssInput, Globals.FREQUENCIES, "##");
+            Spreadsheet.PlaceListBoxesInInputSs(ssInput, Globals.MALE_FEMALE, "###");
 
             // Hide all checkboxes and controls in hidden columns.
             foreach (SpreadsheetGear.Shapes.IShape objShape in _worksheet.Shapes)
@@ -108,7 +108,7 @@ namespace Ixdezo.Indipay
             {
                 // The key follows the same scheme as the other Phase 2 forms. With SplitRows 1 and
                 // SplitColumns 1, row 2, column 4 becomes Input_2_4.
-                string strKey = "Input" + "_" + (objCell.Row - _windowInfo.SplitRows + 1) + "_" + (objCell.Column - _windowInfo.SplitColumns + 1);
+                string strKey = Globals.INPUT_STUB + "_" + (objCell.Row - _windowInfo.SplitRows + 1) + "_" + (objCell.Column - _windowInfo.SplitColumns + 1);
                 colPhase2Income.SetValue(strKey, objCell.Value);
             }
             // Replacing the section drops keys from an earlier save.
@@ -157,7 +157,7 @@ namespace Ixdezo.Indipay
             // Run output.
             OutputSpec[] colOutputSpecs = new OutputSpec[] {
                 new OutputSpec { SummaryRegion = "B35",
-                                 Title = _colMain[Constants.CASE_SEC]["Name"] + ": Phase 2 Household Income Summary",
+                                 Title = _colMain[Constants.CASE_SEC]["Name"] + Globals.PHASE2_INCOME_SUMMARY_OUTPUT_TITLE,
                                  HelpTopicId = this.HelpTopicId,
                                  SingleRun = true,
                                  HideGridLines = true }

@@ -60,7 +60,7 @@ namespace Ixdezo.Indipay
             {
                 // Keys count from 1 past the split. With SplitRows 1 and SplitColumns 0, the cell
                 // at row 3, column 2 becomes Input_3_3.
-                string strKey = "Input" + "_" + (objCell.Row - _windowInfo.SplitRows + 1) + "_" + (objCell.Column - _windowInfo.SplitColumns + 1);
+                string strKey = Globals.INPUT_STUB + "_" + (objCell.Row - _windowInfo.SplitRows + 1) + "_" + (objCell.Column - _windowInfo.SplitColumns + 1);
                 colPhase2NetWorth.SetValue(strKey, objCell.Value);
             }
             // Removing then adding replaces the whole section, so no keys remain from an earlier
@@ -85,7 +85,7 @@ namespace Ixdezo.Indipay
             // Run output.
             OutputSpec[] colOutputSpecs = new OutputSpec[] {
                 new OutputSpec { SummaryRegion = "B37",
-                                 Title = _colMain[Constants.CASE_SEC]["Name"] + ": Phase 2 Net Worth Summary",
+                                 Title = _colMain[Constants.CASE_SEC]["Name"] + Globals.PHASE2_NET_WORTH_SUMMARY_OUTPUT_TITLE,
                                  HelpTopicId = this.HelpTopicId,
                                  SingleRun = true,
                                  HideGridLines = true }

@@ -71,7 +71,7 @@ namespace Ixdezo.Indipay
             var strYear = _worksheet.Cells[_windowInfo.SplitRows - 1, col].Value.ToString();
             // The header cell above the split must hold a value, because ToString is called on it.
             // A header of 2021 in an applicant column builds ApplicantForm_2021.
-            form = (blnApplicant ? "ApplicantForm" : "SpouseForm") + $"_{strYear}";
+            form = (blnApplicant ? Globals.TF_APPLICANT_FORM_STUB : Globals.TF_SPOUSE_FORM_STUB) + $"_{strYear}";
             form = _colMain[Globals.TAX_FORM_SEC][form];
         }
 
@@ -122,7 +122,7 @@ namespace Ixdezo.Indipay
             IniTree colPhase2Tax = new IniTree();
             foreach (InputCell objCell in GetInputCells())
             {
-                string strSection = IsApplicantColumn(objCell.Column) ? "Applicant" : "Spouse";
+                string strSection = IsApplicantColumn(objCell.Column) ? Globals.APPLICANT_STUB : Globals.SPOUSE_STUB;
                 // The key ends with the column's header year, not its position. An applicant cell
                 // in row 2 under 2021 becomes Applicant_2_2021.
                 string strKey = strSection + "_" + (objCell.Row - _windowInfo.SplitRows + 1) + "_" + _worksheet.Cells[_windowInfo.SplitRows - 1, objCell.Column].Value;
@@ -147,7 +147,7 @@ namespace Ixdezo.Indipay
             // Run output.
             OutputSpec[] colOutputSpecs = new OutputSpec[] {
                 new OutputSpec { SummaryRegion = "B23",
-                                 Title = _colMain[Constants.CASE_SEC]["Name"] + ": Phase 2 Tax Return Summary",
+                                 Title = _colMain[Constants.CASE_SEC]["Name"] + Globals.PHASE2_TAX_SUMMARY_OUTPUT_TITLE,
                                  HelpTopicId = this.HelpTopicId,
                                  SingleRun = true,
                                  HideGridLines = true }

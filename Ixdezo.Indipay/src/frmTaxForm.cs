@@ -71,9 +71,9 @@ namespace Ixdezo.Indipay
                 _txtYear[i].Text = year.ToString();
                 // Appends a field binding such as "F=Spouse_2020;" after the designer's "A=Year
                 // -n;" entry. Rows past TaxYears get no binding and no year.
-                _chkSpouse[i].Tag += string.Format("F={0}_{1};", "Spouse", year);
-                _cboApplicantForm[i].Tag += string.Format("F={0}_{1};", "ApplicantForm", year);
-                _cboSpouseForm[i].Tag += string.Format("F={0}_{1};", "SpouseForm", year);
+                _chkSpouse[i].Tag += string.Format("F={0}_{1};", Globals.TF_SPOUSE_STUB, year);
+                _cboApplicantForm[i].Tag += string.Format("F={0}_{1};", Globals.TF_APPLICANT_FORM_STUB, year);
+                _cboSpouseForm[i].Tag += string.Format("F={0}_{1};", Globals.TF_SPOUSE_FORM_STUB, year);
                 //the display for tax forms is dependent on the tax year
                 //from tax year 2018 on only the 1040 is left
                 if (_colMain[Constants.CASE_SEC]["State"] != "PR")
