@@ -52,7 +52,7 @@ internal class frmPhase1Tax : Common.BaseInputForm
         // gives applicant year 1 and column 6 gives spouse year 1.
         yearIndex = isApplicant
                         ? col - _windowInfo.SplitColumns + 1
-                        : col - _windowInfo.SplitColumns - 5 + 1;
+                        : col - _windowInfo.SplitColumns - Globals.MAX_TAX_YEARS + 1;
         string year = _worksheet
                       .Cells[_windowInfo.SplitRows - 1, col]
                       .Value.ToString()
@@ -66,7 +66,7 @@ internal class frmPhase1Tax : Common.BaseInputForm
 
     private bool IsApplicantColumn(int col)
     {
-        return col <= _windowInfo.SplitColumns + 5 - 1;
+        return col <= _windowInfo.SplitColumns + Globals.MAX_TAX_YEARS - 1;
     }
 
     private void ssInput_RangeSelectionChanged(object sender,

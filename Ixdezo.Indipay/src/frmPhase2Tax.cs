@@ -66,7 +66,7 @@ namespace Ixdezo.Indipay
             // First determine spouse.
             bool blnApplicant = IsApplicantColumn(col);
             // Now figure out year
-            yearIndex = blnApplicant ? col - _windowInfo.SplitColumns + 1 : col - _windowInfo.SplitColumns - 5 + 1;
+            yearIndex = blnApplicant ? col - _windowInfo.SplitColumns + 1 : col - _windowInfo.SplitColumns - Globals.MAX_TAX_YEARS + 1;
             // Now what form was used.
             var strYear = _worksheet.Cells[_windowInfo.SplitRows - 1, col].Value.ToString();
             // The header cell above the split must hold a value, because ToString is called on it.
@@ -79,7 +79,7 @@ namespace Ixdezo.Indipay
         private bool IsApplicantColumn(int col)
         {
             // With SplitColumns 1, columns 1 to 5 are applicant and column 6 onward is spouse.
-            return (col <= _windowInfo.SplitColumns + 5 - 1);
+            return (col <= _windowInfo.SplitColumns + Globals.MAX_TAX_YEARS - 1);
         }
         #endregion
 
