@@ -239,10 +239,10 @@ namespace Ixdezo.Indipay
 
             // The run part is added only when a run is named, e.g. "Name = X; Analyst = Y, Z; Run
             // = R; &D".
-            string r = string.IsNullOrEmpty(run) ? string.Empty : "; Run = " + run;
+            string runPart = string.IsNullOrEmpty(run) ? string.Empty : "; Run = " + run;
 
             // "&D" is left for the report header/footer code to expand, so it must stay literal.
-            return $"Name = {col["Name"]}; Analyst = {col["Analyst"]}, {col["Region"]}{r}; &D";
+            return $"Name = {col["Name"]}; Analyst = {col["Analyst"]}, {col["Region"]}{runPart}; &D";
         }
 
         #endregion
