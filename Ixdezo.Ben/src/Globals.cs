@@ -94,8 +94,8 @@ namespace Ixdezo.Ben
         public static string GetFooter(IniTree colMain, string run)
         {
             IniTree colCase = colMain[Constants.CASE_SEC];
-            string runText = string.IsNullOrEmpty(run) ? string.Empty : "; Run = " + run;
-            return $"Case = {colCase["Case_Name"]}; Analyst = {colCase["Analyst"]}, {colCase["Region"]}{runText}; &D";
+            string runPart = string.IsNullOrEmpty(run) ? string.Empty : "; Run = " + run;
+            return $"Case = {colCase["Case_Name"]}; Analyst = {colCase["Analyst"]}, {colCase["Region"]}{runPart}; &D";
         }
     }
 }

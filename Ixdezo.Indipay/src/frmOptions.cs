@@ -54,7 +54,7 @@ internal class frmOptions : Common.BaseForm
 
         // Load up a spreadsheet with defaults.
 
-        Common.Spreadsheet.LoadSS.Invoke(_colMain, _run, false);
+        Common.Spreadsheet.LoadSS(_colMain, _run, false);
         // Options B2 to B8 map in order to txtInput_0 to txtInput_6. On screen, txtInput_6 sits
         // second and is reached by tab stop 5, so index order is not screen order.
         Common.Util.SetDefault(txtInput_0, Common.Spreadsheet.Instance["Options", "B2"]);

@@ -28,7 +28,7 @@ namespace Ixdezo.Munipay
 		protected override void Load_FormCustom()
 		{
 			// The workbook must be loaded before B8 and C8 are read for the year labels.
-			Spreadsheet.LoadSS.Invoke(_colMain, null, false);
+			Spreadsheet.LoadSS(_colMain, null, false);
 			string year = Spreadsheet.Instance["Case&Cen", "B8"];
 			// Once "yyyy" is replaced, a later call leaves the label unchanged.
 			this.lblYear0.Text = this.lblYear0.Text.Replace("yyyy", year);
