@@ -56,13 +56,13 @@ namespace Ixdezo.Abel
 
             // The options dialog edits a copy, so cancelling it leaves _colMain untouched. Only
             // the options section is copied back on OK.
-            IniTree colRun = _colMain.Clone();
-            using (frmOptions frmViewOptions = new frmOptions(colRun, _run))
+            IniTree colMain = _colMain.Clone();
+            using (frmOptions frmViewOptions = new frmOptions(colMain, _run))
             {
                 if (frmViewOptions.ShowDialog(this) == DialogResult.OK)
                 {
                     _colMain[Constants.RUNS_SEC][(Section)_run].Remove(Globals.OPTIONS_SEC);
-                    _colMain[Constants.RUNS_SEC][(Section)_run].Add(Globals.OPTIONS_SEC, colRun[Constants.RUNS_SEC][(Section)_run][Globals.OPTIONS_SEC]);
+                    _colMain[Constants.RUNS_SEC][(Section)_run].Add(Globals.OPTIONS_SEC, colMain[Constants.RUNS_SEC][(Section)_run][Globals.OPTIONS_SEC]);
                     // Once the run has any options, OK goes straight on to the OK handler.
                     if (_colMain[Constants.RUNS_SEC][(Section)_run][Globals.OPTIONS_SEC].Count > 0)
                         cmdOK_Click(null, null);
